@@ -1,0 +1,49 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+
+public class Coliision : MonoBehaviour
+{
+
+	Collider A;
+	int Coll;
+	bool Deduct;
+	void Start()
+	{
+
+	}
+
+	void OnTriggerEnter(Collider other)
+	{
+		A = other;
+		elnerex_namespace.elnerex.click ();
+		GameObject.Find("Hit").GetComponent<ParticleSystem>().Play();
+		Coll++;
+		Destroy(other.GetComponent<DragNew>());
+		Destroy(other.GetComponent<Animator>());
+		GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
+		other.transform.DOLocalMove(new Vector2(4.38f, 3.12f),0.5f);
+		StartCoroutine(Drop());
+	}
+	IEnumerator Drop()
+	{
+		yield return new WaitForSeconds(0.2f);
+		A.GetComponent<SpriteRenderer>().sortingOrder = 4;
+		A.GetComponent<Rigidbody>().isKinematic = false;
+		A.transform.DOScale(new Vector2(0, 0), 1).SetDelay(0.3f);
+		Destroy(A.gameObject,0.5f);
+		Destroy(A.GetComponent<BoxCollider>());
+	}
+	// Update is called once per frame
+	void Update()
+	{
+		if(!Deduct && Coll ==10)
+		{
+			gameObject.transform.DOMoveX(8, 1).SetDelay(2f);
+			GameObject.Find("Cleaner").transform.DOMoveX(3, 1).SetDelay(2f);
+			GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
+			Deduct = true;
+		}
+	}
+}
