@@ -258,20 +258,20 @@ public class DragBounds1 : MonoBehaviour
             if (fullPower)
             {
                 fullPower = false;
-                GameManager1.Instance.countMaxPower++;
+                GameManager.Instance.countMaxPower++;
                 // The bar has four steps: one counted stretch fills 0.25, and four fill it.
-                GameObject.Find("InnerBar").GetComponent<Image>().DOFillAmount(GameManager1.Instance.countMaxPower / 4f, 0.5f);
+                GameObject.Find("InnerBar").GetComponent<Image>().DOFillAmount(GameManager.Instance.countMaxPower / 4f, 0.5f);
                 GameObject.Find("StarParticle").GetComponent<ParticleSystem>().Play();
                 iTween.MoveTo(GameObject.Find("StarParticle"), iTween.Hash("movetopath", true, "path", iTweenPath.GetPath("ParticlePath"), "time", 2));
                 // The fourth counted stretch breaks the slime.
-                if(GameManager1.Instance.countMaxPower > 3)
+                if(GameManager.Instance.countMaxPower > 3)
                 {
                     Debug.Log("Slime break");
                     for (int i = 0; i < GameObject.Find("MBMix5").transform.childCount; i++)
                     {
                         GameObject.Find("MBMix5").transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
                     }
-                    FindObjectOfType<SMScene10Stretch>().BtnCall();
+                    FindObjectOfType<StretchScript>().BtnCall();
                     // Turning off the drag and the hand colliders keeps any later touch from
                     // reaching inDrag. The hands are then put back at their resting positions.
                     GameObject.Find("HandL1").GetComponent<DragBounds1>().enabled = false;

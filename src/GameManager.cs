@@ -66,6 +66,8 @@ public class GameManager
     public bool WheelDeduction;
     public bool WaterMelon;
 
+    public int countMaxPower;
+
     private GameManager() { }
 
     public static GameManager Instance

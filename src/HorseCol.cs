@@ -14,7 +14,7 @@ public class HorseCol : MonoBehaviour {
         elnerex.hit(other.
           gameObject);
         elnerex.click();
-        Destroy(other.GetComponent<DragHorse>());
+        Destroy(other.GetComponent<Drag>());
         other.GetComponent<BoxCollider>().enabled = false;
         other.transform.DOMove(new Vector2(4.07f, -1.68f), 0.5f);
         other.transform.DOMoveY(-4.68f, 0.3f).SetDelay(0.5f).SetEase(Ease.Linear);

@@ -35,8 +35,8 @@ public class MainMenu : MonoBehaviour {
 		PlayerPrefs.SetInt ("Consent", 1);
 		GameObject.Find ("Acc").GetComponent<tk2dButton> ().enabled = false;
 		Consentt.SetActive (false);
-		GameObject.Find ("privacy-policy").GetComponent<tk2dButton> ().enabled = false;
-		GameObject.Find ("play").GetComponent<tk2dButton> ().enabled = false;
+		GameObject.Find ("privacy-policy").GetComponent<tk2dButton> ().enabled = true;
+		GameObject.Find ("play").GetComponent<tk2dButton> ().enabled = true;
 
 	}
 	/// <summary>
@@ -64,8 +64,8 @@ public class MainMenu : MonoBehaviour {
 		GameObject.Find ("Acc").GetComponent<tk2dButton> ().enabled = false;
 		yield return new WaitForSeconds (1f);
 		Consentt.SetActive (false);
-		GameObject.Find ("privacy-policy").GetComponent<tk2dButton> ().enabled = false;
-		GameObject.Find ("play").GetComponent<tk2dButton> ().enabled = false;
+		GameObject.Find ("privacy-policy").GetComponent<tk2dButton> ().enabled = true;
+		GameObject.Find ("play").GetComponent<tk2dButton> ().enabled = true;
 	}
 	/// <summary>
 	/// 1 quits; 2 and 3 shrink the popup, re-enable the menu buttons and show the consent panel

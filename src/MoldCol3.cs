@@ -35,7 +35,7 @@ public class MoldCol3 : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
 			Destroy(gameObject.GetComponent<Rigidbody>());
-			FindObjectOfType<UnicornHorseMaking>().Colide2.SetActive(true);
+			FindObjectOfType<UnicornHorseMaking>().Colide3.SetActive(true);
 			transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().DOFade(1,0);
 
 			transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.VisibleOutsideMask;

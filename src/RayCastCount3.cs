@@ -33,7 +33,7 @@ public class RayCastCount3 : MonoBehaviour {
 						{
 							Destroy(GameObject.Find ("ToppingParent").transform.GetChild(i).gameObject);
 						}
-						Destroy (GameObject.Find ("Colide2"));
+						Destroy (GameObject.Find ("Colide3"));
 						Destroy(GameObject.Find("ImageNew2"));
 						GameObject.Find ("hand").GetComponent<SpriteRenderer> ().enabled = false;
 						GameObject.Find ("ImageNew (3)").transform.DOPunchScale(new Vector2(0.3f,0.3f), 1f, 1,1f).SetEase (Ease.InOutBack);

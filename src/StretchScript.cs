@@ -71,6 +71,14 @@ public class StretchScript : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// Called by DragBounds1 when the slime breaks: brings the "next" button in.
+    /// </summary>
+    public void BtnCall()
+    {
+        GameObject.Find("next").transform.DOMoveX(4, 1).SetEase(Ease.InOutBack);
+    }
+
     // Update is called once per frame
     void Update()
     {

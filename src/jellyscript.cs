@@ -61,6 +61,7 @@ public class jellyscript : MonoBehaviour
         if (FindObjectOfType<FridgeCollide>().LevelNumber >= 1000)
         {
             Debug.Log("" + FindObjectOfType<FridgeCollide>().LevelNumber);
+            Scenebuttons[1].GetComponent<Button>().enabled = true;
             Destroy(GameObject.Find("Lock1"));
         }
         if (FindObjectOfType<FridgeCollide>().LevelNumber >= 2000)
