@@ -96,7 +96,7 @@ namespace UnityEngine
             Contacts();
             Mouse();
             StartAll();
-            foreach (MonoBehaviour b in Behaviours()) if (b.started) Call(b, "Update", null, false);
+            foreach (MonoBehaviour b in Behaviours()) if (b.started && !Dying(b)) Call(b, "Update", null, false);
             RunCoroutines();
             RunInvokes();
             foreach (AudioSource a in Components<AudioSource>()) a.Advance(FrameTime);
@@ -183,6 +183,12 @@ namespace UnityEngine
         static List<MonoBehaviour> Behaviours()
         {
             return SceneObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
+        }
+
+        // A behaviour that Destroy has been called on gets no further Update, though it stays until the frame ends.
+        static bool Dying(MonoBehaviour b)
+        {
+            return destroyQueue.Any(d => d.Value <= Time.time + 1e-4f && (ReferenceEquals(d.Key, b) || ReferenceEquals(d.Key, b.gameObject)));
         }
 
         static List<T> Components<T>() where T : Component
