@@ -59,7 +59,9 @@ namespace UnityEngine.UI
 
     public class Text : MaskableGraphic
     {
-        public string text { get; set; } = "";
+        // As the engine's Text, null is stored as an empty string.
+        string value = "";
+        public string text { get { return value; } set { this.value = value ?? ""; } }
     }
 
     public class Image : MaskableGraphic
