@@ -126,7 +126,7 @@ public class FootballScene : MonoBehaviour {
 
         if (GameObject.Find("Footballcontain").transform.childCount > 1)
         {
-            Destroy(GameObject.Find("Footballcontain").transform.GetChild(1).gameObject);
+            Destroy(GameObject.Find("Footballcontain").transform.GetChild(0).gameObject);
         }
 
         Myobj.transform.localScale = new Vector2(1.911816f, 1.911816f);
