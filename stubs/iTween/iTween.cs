@@ -14,8 +14,7 @@ public class iTween : MonoBehaviour
     public enum LoopType
     {
         none,
-        loop,
-        pingPong
+        loop
     }
 
     enum Kind
@@ -32,7 +31,7 @@ public class iTween : MonoBehaviour
         public Kind kind;
         public float? x, y, z;
         public Vector3[] path;
-        public bool moveToPath, isLocal, started, backwards, linear;
+        public bool moveToPath, isLocal, started, linear;
         public float time = 1f, speed, elapsed;
         public LoopType loop;
         public string onComplete;
@@ -145,7 +144,7 @@ public class iTween : MonoBehaviour
             // The same small tolerance as the host's Invoke timers, so Host.Run(time) ends a tween.
             bool done = t.elapsed + 1e-4f >= t.time;
             float p = done || t.time <= 0f ? 1f : Mathf.Clamp01(t.elapsed / t.time);
-            Apply(t, t.backwards ? 1f - p : p);
+            Apply(t, p);
             if (!done)
             {
                 continue;
@@ -160,10 +159,6 @@ public class iTween : MonoBehaviour
                 continue;
             }
             t.elapsed = t.time > 0f ? t.elapsed - t.time : 0f;
-            if (t.loop == LoopType.pingPong)
-            {
-                t.backwards = !t.backwards;
-            }
         }
     }
 
