@@ -112,7 +112,7 @@ public class MixingStop : MonoBehaviour
         GameObject.Find("Bubble").GetComponent<SpriteRenderer>().DOFade(0, 3);
         GameObject.Find("click_1").GetComponent<AudioSource>().Play();
         GameObject.Find("Btns").transform.DOMoveX(10.5f, 1).SetEase(Ease.InOutBack);
-        StartCoroutine(Appreciation());
+        FindObjectOfType<BubbleScript>().StartCoroutine(Appreciation());
     }
     IEnumerator Appreciation()
     {

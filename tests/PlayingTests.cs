@@ -324,6 +324,7 @@ public class PlayingTests : Play
         Assert.True(GameObject.Find("BubblePart").GetComponent<ParticleSystem>().isPlaying);
         Assert.True(GameObject.Find("click_1").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(10.5f, GameObject.Find("Btns").transform.position.x, 3);
+        Assert.Contains("amazing", GameObject.Find("elnerex").GetComponent<AudioSource>().oneShots);
         NoErrors();
     }
 
