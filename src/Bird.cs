@@ -44,7 +44,13 @@ public class Bird : MonoBehaviour {
     }
 
 	private void OnCollisionEnter2D(Collision2D other) {
-		// A collision only halts the bird's motion at that moment.
+		// A collision ends the game: the bird stops and takes no more taps, no more pipes come, and
+		// the ground and the pipes stand still.
 		rb2d.velocity = Vector2.zero;
+		isDead = true;
+		FindObjectOfType<PipeSpawner>().GameOver();
+		FindObjectOfType<LandControl>().GameOver();
+		foreach (PipeMove pipe in FindObjectsOfType<PipeMove>())
+			pipe.GameOver();
 	}
 }

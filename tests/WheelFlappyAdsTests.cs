@@ -67,14 +67,24 @@ public class WheelFlappyAdsTests : Play
         NoErrors();
     }
 
-    [Fact]
-    public void Flappy_TapsLiftTheBirdAndCycleItsWingsUntilTheGroundStopsIt()
+    // The flappy scene: the bird over the ground, the pipe spawner at x 3 and the scrolling land.
+    static (GameObject bird, PipeSpawner spawner, Transform land) FlappyScene(Sprite[] wings)
     {
         GameObject bird = Obj("Bird", components: new[] { typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(Collider2D), typeof(Bird) });
-        Sprite[] wings = { Art("up"), Art("mid"), Art("down") };
         bird.GetComponent<Bird>().upForce = 300;
         SetField(bird.GetComponent<Bird>(), "FlappSprites", wings);
         Obj("Ground", 0, -3, components: typeof(Collider2D)).GetComponent<Collider2D>().size = new Vector2(10, 1);
+        PipeSpawner spawner = Obj("PipeSpawner", 3, 0, components: typeof(PipeSpawner)).GetComponent<PipeSpawner>();
+        spawner.pipe = new[] { Pipe("PipeA"), Pipe("PipeB"), Pipe("PipeC") };
+        spawner.heights = new[] { -1.5f, 0f, 1.5f };
+        return (bird, spawner, Obj("Land", 0, -4, components: typeof(LandControl)).transform);
+    }
+
+    [Fact]
+    public void Flappy_TapsLiftTheBirdAndCycleItsWingsUntilTheGroundStopsIt()
+    {
+        Sprite[] wings = { Art("up"), Art("mid"), Art("down") };
+        GameObject bird = FlappyScene(wings).bird;
         Rigidbody2D body = bird.GetComponent<Rigidbody2D>();
         Host.Run(0.3f);
         Assert.True(body.velocity.y < -2);
@@ -93,6 +103,30 @@ public class WheelFlappyAdsTests : Play
         for (int i = 0; i < 300 && body.velocity.y != 0; i++) Host.Frame();
         Assert.Equal(Vector2.zero, body.velocity);
         Assert.InRange(bird.transform.position.y, -2.2f, -2f);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Flappy_ACrashEndsTheGame()
+    {
+        var scene = FlappyScene(new[] { Art("up") });
+        scene.spawner.spawnDelay = 0.2f;
+        scene.spawner.spawnTime = 0.3f;
+        Rigidbody2D body = scene.bird.GetComponent<Rigidbody2D>();
+        Host.Frame();
+        Host.Send(scene.spawner.gameObject, "StartSpawning");
+        Host.Frame();
+        while (body.velocity.y != 0) Host.Frame();
+        var pipes = Pipes().Select(p => p.transform.position).ToList();
+        float landX = scene.land.position.x;
+        Assert.NotEmpty(pipes);
+        Host.PointerDown(Host.ScreenOf(new Vector3(0, 3, 0)));
+        Host.Frame();
+        Assert.True(body.velocity.y < 0);
+        Host.PointerUp();
+        Host.Run(2);
+        Assert.Equal(pipes, Pipes().Select(p => p.transform.position).ToList());
+        Assert.Equal(landX, scene.land.position.x);
         NoErrors();
     }
 

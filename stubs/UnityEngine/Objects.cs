@@ -46,6 +46,18 @@ namespace UnityEngine
             return null;
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject go in Host.SceneObjects)
+                if (go.activeInHierarchy)
+                {
+                    if (go is T g) found.Add(g);
+                    foreach (Component c in go.components) if (c is T t) found.Add(t);
+                }
+            return found.ToArray();
+        }
+
         public static T Instantiate<T>(T original) where T : Object { return Host.Clone(original, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return Host.Clone(original, position, rotation); }
     }
