@@ -319,6 +319,22 @@ public class WheelFlappyAdsTests : Play
         NoErrors();
     }
 
+    [Fact]
+    public void RewardedCanvas_TwoButtonsOnOneScreenRequestAtMostOnceEachAFrame()
+    {
+        PlayerPrefs.SetInt("Level3", 1);
+        CanvasReward("Level2");
+        CanvasReward("Level3");
+        for (int i = 0; i < 120; i++)
+        {
+            int before = RewardBasedVideoAd.loads.Count;
+            Host.Frame();
+            Assert.InRange(RewardBasedVideoAd.loads.Count - before, 0, 2);
+        }
+        Assert.True(RewardBasedVideoAd.loads.Count > 120);
+        NoErrors();
+    }
+
     // A tk2d level button behind a rewarded video: its tk2dButton starts disabled, as the scene holds it.
     static (GameObject go, tk2dButton button, SpriteRenderer icon, Sprite locked, Animator popUp) Tk2dReward(string name)
     {

@@ -188,6 +188,7 @@ namespace GoogleMobileAds.Api
         internal static int shows;
         internal static readonly List<string> loads = new List<string>();
         private static RewardBasedVideoAd instance;
+        private bool loading;
 
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
@@ -206,8 +207,12 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request, string adUnitId)
         {
             loads.Add(adUnitId);
+            // The one shared video loads one ad at a time: a request while a load is pending joins it.
+            if (loading) return;
+            loading = true;
             AdHost.Later(() =>
             {
+                loading = false;
                 if (!ready) OnAdFailedToLoad?.Invoke(this, AdHost.NoAd(adUnitId));
             });
         }
