@@ -14,6 +14,8 @@ public class StretchScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        // Each visit starts its stretch count afresh.
+        GameManager.Instance.countMaxPower = 0;
 
         // With a hand activity, sprites come from the MoreSlime arrays by HandActivityNumber, and
         // ColorVal is not touched.

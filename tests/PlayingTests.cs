@@ -113,6 +113,24 @@ public class PlayingTests : Play
         NoErrors();
     }
 
+    [Fact]
+    public void ASecondVisitStretchesFromAnEmptyBar()
+    {
+        StretchScene();
+        Host.Frame();
+        Pull(1, 4.4f);
+        for (int i = 0; i < 3; i++) Pull(4.4f, 2.4f, 4.4f);
+        Host.SceneLoaded = (index, name) => StretchScene();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Stretch");
+        Host.Frame();
+        Host.Frame();
+        Pull(1, 4.4f);
+        Host.Run(1);
+        Assert.Equal(0.25f, GameObject.Find("InnerBar").GetComponent<Image>().fillAmount, 3);
+        Assert.False(GameObject.Find("MBMix5").transform.GetChild(0).GetComponent<SpriteRenderer>().enabled);
+        NoErrors();
+    }
+
     [Theory, InlineData(true), InlineData(false)]
     public void StretchSpritesFollowTheSlime(bool watermelon)
     {
