@@ -35,6 +35,7 @@ public class DragBounds3 : MonoBehaviour
     {
 
         GameManager.Instance.Magnetrotate = true;
+        GameManager.Instance.MagnetRect = true;
         // The press position is saved so OnMouseUp can put the handle back.
         PSTS = gameObject.transform.position;
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));

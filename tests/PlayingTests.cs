@@ -242,6 +242,30 @@ public class PlayingTests : Play
         NoErrors();
     }
 
+    [Fact]
+    public void MagnetHandle3StretchesTheStrandAndBreaksItOnce()
+    {
+        MagnetScene();
+        Transform strand = Obj("SlimeLong").transform;
+        Box("slime-on-table", 0, -3);
+        AudioSource boing = Sound("Boing");
+        boing.clip = new AudioClip("boing", 0.3f);
+        Sound("stretch");
+        DragBounds3 drag = Box("Handle").AddComponent<DragBounds3>();
+        drag.BoundonX = true; drag.BoundOn = new Vector3(0, 1, 0); drag.p1 = Obj("p1"); drag.p2 = Obj("p2", 0, 2);
+        Host.Frame();
+        Host.Drag(Vector3.zero, new Vector3(0, 1), release: false);
+        Assert.Equal(0.5f, strand.localScale.y, 3);
+        Assert.False(boing.isPlaying);
+        Host.PointerMove(Host.ScreenOf(new Vector3(0, 1.4f)));
+        Host.Frames(2);
+        Assert.True(boing.isPlaying);
+        Host.Run(0.6f);
+        Assert.False(boing.isPlaying);
+        Assert.Equal(0, strand.localScale.y, 3);
+        NoErrors();
+    }
+
     static GameObject PokeScene()
     {
         Ads();
