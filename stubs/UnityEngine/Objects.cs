@@ -37,13 +37,8 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Host.SceneObjects)
-                if (go.activeInHierarchy)
-                {
-                    if (go is T g) return g;
-                    foreach (Component c in go.components) if (c is T t) return t;
-                }
-            return null;
+            T[] found = FindObjectsOfType<T>();
+            return found.Length > 0 ? found[0] : null;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object
