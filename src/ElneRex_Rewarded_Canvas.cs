@@ -82,13 +82,10 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
     void ShowAd()
     {
         if (rewardBasedVideo.IsLoaded()) {
+            // On the Google path, the unlock waits for the video's reward.
+            rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
             rewardBasedVideo.Show ();
-            // On the Google path, the unlock is saved as soon as Show is called.
-            PlayerPrefs.SetInt (gameObject.name, 1);
-            myButton.onClick.RemoveListener (ShowAd);
-            Destroy (this);
-            Destroy (videoIcon);
-            myButton.interactable = true;
 
         } else {
 
@@ -98,6 +95,19 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
             // On the Unity path, the unlock happens only in HandleShowResult.
             Advertisement.Show (placementId, options);
         }
+    }
+
+    void HandleRewardBasedVideoRewarded (object sender, Reward args) {
+        PlayerPrefs.SetInt (gameObject.name, 1);
+        myButton.onClick.RemoveListener (ShowAd);
+        Destroy (this);
+        Destroy (videoIcon);
+        myButton.interactable = true;
+    }
+
+    void HandleRewardBasedVideoClosed (object sender, System.EventArgs args) {
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
     }
 
     void HandleShowResult (ShowResult result) {
@@ -129,6 +139,10 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
     {
         print("HandleRewardBasedVideoFailedToLoad event received with message: " + args.Message);
         RequestRewardBasedVideo();
+    }
+
+    void OnDestroy () {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
     }
 
 }

@@ -54,15 +54,9 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
 
         if (has_requested && rewardBasedVideo2.IsLoaded())
         {
+            rewardBasedVideo2.OnAdRewarded += HandleRewardBasedVideoRewarded;
+            rewardBasedVideo2.OnAdClosed += HandleRewardBasedVideoClosed;
             rewardBasedVideo2.Show();
-            PlayerPrefs.SetInt(this.gameObject.name, 1);
-
-            Destroy(GetComponent<ElneRex_Rewarded_tk2d>());
-            gameObjectRenderer.color = new Color(1f, 1f, 1f, 1f);
-            Destroy(videoIcon);
-            videoIcon = null;
-            GetComponent<BoxCollider>().enabled = true;
-            GetComponent<tk2dButton>().enabled = true;
         }
         else if (adAvailable)
         {
@@ -76,6 +70,24 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
             RewardedPopUp.GetComponent<Animator>().Rebind();
             RewardedPopUp.GetComponent<Animator>().Play("RewardedPop");
         }
+    }
+
+    private void HandleRewardBasedVideoRewarded(object sender, Reward args)
+    {
+        PlayerPrefs.SetInt(this.gameObject.name, 1);
+
+        Destroy(GetComponent<ElneRex_Rewarded_tk2d>());
+        gameObjectRenderer.color = new Color(1f, 1f, 1f, 1f);
+        Destroy(videoIcon);
+        videoIcon = null;
+        GetComponent<BoxCollider>().enabled = true;
+        GetComponent<tk2dButton>().enabled = true;
+    }
+
+    private void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
+    {
+        rewardBasedVideo2.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo2.OnAdClosed -= HandleRewardBasedVideoClosed;
     }
 
     private void HandleShowResult(ShowResult result)
@@ -107,7 +119,7 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
 
     void Update()
     {
-        if (myBoxCollider)
+        if (myBoxCollider && videoIcon)
         {
             adAvailable = Advertisement.IsReady(placementId);
             if (adAvailable == false && rewardBasedVideo2.IsLoaded() == false)
@@ -127,5 +139,10 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
     {
         print("HandleRewardBasedVideoFailedToLoad event received with message: " + args.Message);
         RequestRewardBasedVideo();
+    }
+
+    private void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
     }
 }

@@ -282,6 +282,14 @@ public class WheelFlappyAdsTests : Play
         Host.Frames(2);
         Assert.False(level.button.interactable);
         Assert.Same(level.locked, level.icon.GetComponent<Image>().sprite);
+        RewardBasedVideoAd.ready = true;
+        Host.Frame();
+        level.button.Press();
+        Host.Frames(2);
+        Assert.Equal(1, RewardBasedVideoAd.shows);
+        Assert.Equal(0, PlayerPrefs.GetInt("Level2"));
+        RewardBasedVideoAd.ready = false;
+        Host.Frame();
         level.button.Press();
         Assert.Empty(Advertisement.shown);
         Advertisement.ready = true;
@@ -320,18 +328,18 @@ public class WheelFlappyAdsTests : Play
     }
 
     [Fact]
-    public void RewardedCanvas_TwoButtonsOnOneScreenRequestAtMostOnceEachAFrame()
+    public void RewardedCanvas_OfTwoButtonsOnOneScreenOnlyTheLockedOneAsksAgainOnceAFrame()
     {
         PlayerPrefs.SetInt("Level3", 1);
         CanvasReward("Level2");
         CanvasReward("Level3");
+        Host.Frame();
         for (int i = 0; i < 120; i++)
         {
             int before = RewardBasedVideoAd.loads.Count;
             Host.Frame();
-            Assert.InRange(RewardBasedVideoAd.loads.Count - before, 0, 2);
+            Assert.Equal(1, RewardBasedVideoAd.loads.Count - before);
         }
-        Assert.True(RewardBasedVideoAd.loads.Count > 120);
         NoErrors();
     }
 
@@ -365,8 +373,14 @@ public class WheelFlappyAdsTests : Play
         Host.Frame();
         Assert.NotSame(level.locked, level.icon.sprite);
         Assert.Equal(Color.white, level.go.GetComponent<SpriteRenderer>().color);
+        // A video closed before its end unlocks nothing; one watched to the end does.
         Host.Click(Vector3.zero);
         Assert.Equal(1, RewardBasedVideoAd.shows);
+        Assert.Equal(0, PlayerPrefs.GetInt("Level3"));
+        Assert.True(level.icon != null && !level.button.enabled);
+        RewardBasedVideoAd.watched = true;
+        Host.Click(Vector3.zero);
+        Assert.Equal(2, RewardBasedVideoAd.shows);
         Assert.Equal(1, PlayerPrefs.GetInt("Level3"));
         Assert.True(level.icon == null);
         Assert.True(level.button.enabled);

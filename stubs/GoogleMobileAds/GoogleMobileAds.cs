@@ -41,6 +41,8 @@ namespace GoogleMobileAds.Api
 
     public class CustomNativeEventArgs : EventArgs { }
 
+    public class Reward : EventArgs { }
+
     public class MobileAds
     {
         // Host side: the app id passed to Initialize (null after Host.Reset).
@@ -182,19 +184,22 @@ namespace GoogleMobileAds.Api
 
     public class RewardBasedVideoAd
     {
-        // Test-only: tests alone set ready to make a rewarded video available. shows counts those
-        // shown, loads the ad unit ids requested.
+        // Test-only: tests alone set ready to make a rewarded video available, and watched to have a
+        // shown video watched to the end. shows counts those shown, loads the ad unit ids requested.
         internal static bool ready;
+        internal static bool watched;
         internal static int shows;
         internal static readonly List<string> loads = new List<string>();
         private static RewardBasedVideoAd instance;
         private bool loading;
 
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdClosed;
 
         static RewardBasedVideoAd()
         {
-            UnityEngine.Host.Resetting += () => { instance = null; ready = false; shows = 0; loads.Clear(); };
+            UnityEngine.Host.Resetting += () => { instance = null; ready = false; watched = false; shows = 0; loads.Clear(); };
         }
 
         private RewardBasedVideoAd() { }
@@ -222,9 +227,17 @@ namespace GoogleMobileAds.Api
             return ready;
         }
 
+        // The video plays over the game and closes at the end of a later frame; only one watched to
+        // the end rewards first.
         public void Show()
         {
-            if (ready) shows++;
+            if (!ready) return;
+            shows++;
+            AdHost.Later(() =>
+            {
+                if (watched) OnAdRewarded?.Invoke(this, new Reward());
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            });
         }
     }
 }

@@ -421,12 +421,24 @@ namespace UnityEngine
             if (!obj) return;
             if (obj is GameObject g)
             {
+                Ending(g);
                 g.transform.SetParentLocal(null);
                 Kill(g);
             }
             else if (obj is Transform t) DestroyNow(t.gameObject);
-            else if (obj is Component c) { c.destroyed = true; c.go.components.Remove(c); }
+            else if (obj is Component c)
+            {
+                if (c is MonoBehaviour b && b.awoken) Call(b, "OnDestroy", null, false);
+                c.destroyed = true; c.go.components.Remove(c);
+            }
             else obj.destroyed = true;
+        }
+
+        // Each script of a destroyed object that has been active gets OnDestroy, children too.
+        static void Ending(GameObject g)
+        {
+            foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>()) if (b.awoken) Call(b, "OnDestroy", null, false);
+            foreach (Transform t in g.transform.children.ToList()) Ending(t.gameObject);
         }
 
         static void Kill(GameObject g)
