@@ -34,7 +34,9 @@ static class Program
         menu.b_bg.AddComponent<SpriteRenderer>();
         tk2dButton play = Button("play", 0, -2, menuObject, "Next");
         tk2dButton privacy = Button("privacy-policy", 4, -3, menuObject, "P");
-        Button("Acc", 0, -4, menuObject, "Accept");
+        // As the scene holds them, play and privacy-policy wait for consent.
+        play.enabled = privacy.enabled = false;
+        tk2dButton accept = Button("Acc", 0, -4, menuObject, "Accept");
 
         Host.Run(2f);
         Console.WriteLine("Music playing: " + music.GetComponent<AudioSource>().isPlaying + ", volume " + music.GetComponent<AudioSource>().volume);
@@ -43,6 +45,12 @@ static class Program
         Console.WriteLine("Cover alpha " + menu.b_bg.GetComponent<SpriteRenderer>().color.a.ToString("F2") + ", cover shown: " + menu.b_bg.GetComponent<SpriteRenderer>().enabled);
         Console.WriteLine("Banner at " + BannerView.Last.position + ", shown: " + BannerView.Last.shown);
         Console.WriteLine("AMenu instances: " + Host.SceneObjects.Count(g => g.name == "AMenu"));
+
+        Console.WriteLine("Pressing Accept");
+        Host.Click(accept.transform.position);
+        Host.Run(1f);
+        Console.WriteLine("Consent stored: " + PlayerPrefs.GetInt("Consent") + ", consent panel shown: " + menu.Consentt.activeSelf);
+        Console.WriteLine("Buttons enabled: play " + play.enabled + ", privacy-policy " + privacy.enabled);
 
         Host.PressKey(KeyCode.Escape);
         Host.Run(1f);

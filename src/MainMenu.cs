@@ -32,11 +32,6 @@ public class MainMenu : MonoBehaviour {
 			
 		}
 		StartCoroutine (BannerHide ());
-		PlayerPrefs.SetInt ("Consent", 1);
-		GameObject.Find ("Acc").GetComponent<tk2dButton> ().enabled = false;
-		Consentt.SetActive (false);
-		GameObject.Find ("privacy-policy").GetComponent<tk2dButton> ().enabled = true;
-		GameObject.Find ("play").GetComponent<tk2dButton> ().enabled = true;
 
 	}
 	/// <summary>

@@ -97,18 +97,25 @@ public class MenuTests : Play
         menu.b_bg = Sprite("b_bg");
         tk2dButton play = Button("play", 0, -2, menuObject, "Next"), privacy = Button("privacy-policy", 4, -3, menuObject, "P");
         play.enabled = privacy.enabled = false;
-        Button("Acc", 0, -4, menuObject, "Accept");
+        tk2dButton accept = Button("Acc", 0, -4, menuObject, "Accept");
 
         Host.Frame();
         Assert.True(music.isPlaying);
         Assert.Equal(1f, music.volume);
-        Assert.Equal(1, PlayerPrefs.GetInt("Consent"));
-        Assert.False(menu.Consentt.activeSelf);
-        Assert.True(play.enabled && privacy.enabled);
+        // A first launch waits for the user's consent.
+        Assert.Equal(0, PlayerPrefs.GetInt("Consent"));
+        Assert.True(menu.Consentt.activeSelf);
+        Assert.False(play.enabled || privacy.enabled);
         Assert.True(Banner.shown);
         Host.Run(0.1f);
         Assert.False(Banner.shown);
-        Host.Run(2f);
+        Host.Click(accept.transform.position);
+        Assert.Equal(1, PlayerPrefs.GetInt("Consent"));
+        Assert.False(accept.enabled);
+        Host.Run(1f);
+        Assert.False(menu.Consentt.activeSelf);
+        Assert.True(play.enabled && privacy.enabled);
+        Host.Run(1f);
         Assert.False(menu.b_bg.GetComponent<SpriteRenderer>().enabled);
         Assert.Single(Host.SceneObjects, g => g.name == "AMenu");
 
