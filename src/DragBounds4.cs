@@ -1,8 +1,8 @@
 using UnityEngine;
 using DG.Tweening;
 /// <summary>
-/// Same handle as DragBounds3, except the break check and inDrag do not depend on MagnetRect, and
-/// release leaves Slimesss alone.
+/// Same handle as DragBounds3, except inDrag does not depend on MagnetRect, and release leaves
+/// Slimesss alone.
 /// </summary>
 [RequireComponent(typeof(BoxCollider))]
 public class DragBounds4 : MonoBehaviour
@@ -31,6 +31,7 @@ public class DragBounds4 : MonoBehaviour
     void OnMouseDown()
     {
         GameManager.Instance.Magnetrotate = true;
+        GameManager.Instance.MagnetRect = true;
         PSTS = gameObject.transform.position;
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         if (ActionDownEvent != null)
@@ -47,9 +48,8 @@ public class DragBounds4 : MonoBehaviour
         v3Pos.y = Mathf.Clamp(v3Pos.y, -1.09f, 1.47f);
         v3Pos.x = Mathf.Clamp(v3Pos.x, -1.583333f, 1.35f);
 
-        // MagnetRect is not checked, so this runs on every drag frame above 1.2, replaying the
-        // sound and punch each time.
-        if (gameObject.transform.position.y > 1.2f)
+        // Clearing MagnetRect makes the break run once per grab.
+        if (GameManager.Instance.MagnetRect && gameObject.transform.position.y > 1.2f)
         {
             GameManager.Instance.MagnetRect = false;
 

@@ -211,6 +211,9 @@ public class PlayingTests : Play
         Host.PointerMove(Host.ScreenOf(new Vector3(0, 1.4f)));
         Host.Frames(2);
         Assert.True(boing.isPlaying);
+        // Held above the break, the strand breaks once: the sound is not restarted each frame.
+        Host.Run(0.6f);
+        Assert.False(boing.isPlaying);
         Host.PointerUp();
         Host.Frame();
         Assert.Equal(Vector3.zero, handle.transform.position);
