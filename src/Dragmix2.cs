@@ -178,21 +178,21 @@ public class Dragmix2 : MonoBehaviour
         }
         if (base.gameObject.transform.name == "OilBottle" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("OilBottle").transform.DOMove(new Vector2(0.51f, 1.5f), 0.5f, false);
             GameObject.Find("OilBottle").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(Oil));
         }
         if (base.gameObject.transform.name == "bowlOnion" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("bowlOnion").transform.DOMove(new Vector2(-0.05f, 3.13f), 0.5f, false);
             GameObject.Find("bowlOnion").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(OnionTask));
         }
         if (base.gameObject.transform.name == "bowlPotato" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("bowlPotato").transform.DOMove(new Vector2(-0.05f, 3.13f), 0.5f, false);
             GameObject.Find("bowlPotato").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(this.potatoTask));
@@ -248,7 +248,7 @@ public class Dragmix2 : MonoBehaviour
         }
         if (base.gameObject.transform.name == "pan" && vector.x > GameObject.Find("bowl").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("bowl").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("bowl").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("bowl").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Drag>());
+            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
             GameObject.Find("pan").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f);
             GameObject.Find("pan").transform.DOMove(new Vector2(0.25f, 2.72f), 0.5f, false).OnComplete(new TweenCallback(PankTask));
             GameObject.Find("PanSoup").transform.DOScale(new Vector2(0f, 0f), 2f).SetDelay(1f);
@@ -419,6 +419,12 @@ public class Dragmix2 : MonoBehaviour
     private void OilSOundstop()
     {
         GameObject.Find("M").GetComponent<AudioSource>().Stop();
+    }
+
+    // A drop into the pan destroys this script mid-drag, so OnMouseUp no longer shows the cursor.
+    private void OnDestroy()
+    {
+        Cursor.visible = true;
     }
 
     private void OnMouseUp()

@@ -101,6 +101,26 @@ public class MakingTests : Play
     }
 
     [Fact]
+    public void FryingPan_TheOilBottleHeldOverThePanPoursOnce()
+    {
+        Sprite("frypan").GetComponent<SpriteRenderer>().size = new Vector3(3, 3, 0);
+        GameObject bottle = Mover("OilBottle", 5, 0, typeof(Dragmix2));
+        Fx("M");
+        Obj("Hit_03", components: typeof(ParticleSystem));
+        Sprite("oillayer").transform.localScale = Vector3.zero;
+        Sprite("bowlOnion", 9, 0);
+        Host.Frame();
+        Hold("OilBottle", new Vector3(0.5f, 0, 0));
+        Assert.Null(bottle.GetComponent<Dragmix2>());
+        Assert.Single(Get<AudioSource>("elnerex").oneShots, s => s == "click");
+        Host.PointerUp();
+        Host.Run(0.6f);
+        Near("OilBottle", 0.51f, 1.5f);
+        Assert.True(Get<AudioSource>("M").isPlaying);
+        NoErrors();
+    }
+
+    [Fact]
     public void MixingTheBasePoursEachIngredientInTurnThenStirs()
     {
         LoadingScene.SceneNumber = 0;
