@@ -94,6 +94,9 @@ public class Drag : MonoBehaviour
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        // Setting the position always marks the transform changed, so the mixing branches below
+        // set hasChanged from whether the object has moved this frame.
+        Vector3 was = transform.position;
         // Unclamped follow. The mixing branches below overwrite it with a clamped position.
         transform.position = curPosition;
 
@@ -113,10 +116,10 @@ public class Drag : MonoBehaviour
             curPosition.x = Mathf.Clamp(curPosition.x, -1.53f, -.52f);
             curPosition.y = Mathf.Clamp(curPosition.y, -3.36f, -1.95f);
             transform.position = curPosition;
+            transform.hasChanged = !transform.position.Equals(was);
 
-            // hasChanged reports a transform change since it was last cleared. Clearing it makes
-            // each frame's test fresh. When it is false, the else branch pauses the mix effect and
-            // the sound.
+            // hasChanged tells whether the hand moved this frame. When it is false, the else branch
+            // pauses the mix effect and the sound.
             if (gameObject.transform.hasChanged)
             {
                 this.gameObject.transform.hasChanged = false;
@@ -157,6 +160,7 @@ public class Drag : MonoBehaviour
             curPosition.x = Mathf.Clamp(curPosition.x, -3.1f, -.57f);
             curPosition.y = Mathf.Clamp(curPosition.y, -3.84f, -0.82f);
             transform.position = curPosition;
+            transform.hasChanged = !transform.position.Equals(was);
 
             if (gameObject.transform.hasChanged)
             {
@@ -194,6 +198,7 @@ public class Drag : MonoBehaviour
             curPosition.x = Mathf.Clamp(curPosition.x, -3.1f, -.57f);
             curPosition.y = Mathf.Clamp(curPosition.y, -1.61f, 0.87f);
             transform.position = curPosition;
+            transform.hasChanged = !transform.position.Equals(was);
 
             if (gameObject.transform.hasChanged)
             {

@@ -29,11 +29,15 @@ public class DragNew1 : MonoBehaviour
     {
         Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        // Setting the position always marks the transform changed, so the mixing branches below
+        // set hasChanged from whether the object has moved this frame.
+        Vector3 was = transform.position;
         if (gameObject.transform.name ==  "SpoonMakeUp")
         {
           curPosition.x = Mathf.Clamp(curPosition.x, -2.99f, 0.33f);
           curPosition.y = Mathf.Clamp(curPosition.y, -1.71f, 0.9f);
             transform.position = curPosition;
+            transform.hasChanged = !transform.position.Equals(was);
             if (gameObject.transform.hasChanged)
             {
                 gameObject.transform.hasChanged = false;
@@ -62,6 +66,7 @@ public class DragNew1 : MonoBehaviour
             curPosition.x = Mathf.Clamp(curPosition.x, -4.41f, -1.77f);
             curPosition.y = Mathf.Clamp(curPosition.y, -1.33f, 1.3f);
             transform.position = curPosition;
+            transform.hasChanged = !transform.position.Equals(was);
             if (gameObject.transform.hasChanged)
             {
                 gameObject.transform.hasChanged = false;
@@ -89,6 +94,7 @@ public class DragNew1 : MonoBehaviour
             curPosition.x = Mathf.Clamp(curPosition.x, -4.41f, -1.77f);
             curPosition.y = Mathf.Clamp(curPosition.y, -1.33f, 1.3f);
             transform.position = curPosition;
+            transform.hasChanged = !transform.position.Equals(was);
             if (gameObject.transform.hasChanged)
             {
                 gameObject.transform.hasChanged = false;

@@ -29,11 +29,15 @@ public class Dragmix2 : MonoBehaviour
     {
         Vector3 a = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
         Vector3 vector = Camera.main.ScreenToWorldPoint(a) + this.offset;
+        // Setting the position always marks the transform changed, so the spoon branches below set
+        // hasChanged from whether the spoon has moved this frame.
+        Vector3 was = base.gameObject.transform.position;
         if (base.gameObject.transform.name == "SpoonB")
         {
             vector.x = Mathf.Clamp(vector.x, -0.84f, 0.48f);
             vector.y = Mathf.Clamp(vector.y, -0.18f, 2.2f);
             base.gameObject.transform.position = vector;
+            base.gameObject.transform.hasChanged = !base.gameObject.transform.position.Equals(was);
             if (base.gameObject.transform.position.x > -2.8 && base.gameObject.transform.position.y > -2f && base.gameObject.transform.position.y < 2f && base.gameObject.transform.position.x < 2.4)
             {
                 UnityEngine.Debug.Log("Grinder");
@@ -79,6 +83,7 @@ public class Dragmix2 : MonoBehaviour
             vector.x = Mathf.Clamp(vector.x, -1.58f, 0.9f);
             vector.y = Mathf.Clamp(vector.y, -2.441f, 0.41f);
             base.gameObject.transform.position = vector;
+            base.gameObject.transform.hasChanged = !base.gameObject.transform.position.Equals(was);
             if (vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
             {
                 UnityEngine.Object.Destroy(GameObject.Find("Mixing"));
@@ -140,6 +145,7 @@ public class Dragmix2 : MonoBehaviour
             vector.x = Mathf.Clamp(vector.x, -3.82f, -1.13f);
             vector.y = Mathf.Clamp(vector.y, -1.42f, 0.95f);
             base.gameObject.transform.position = vector;
+            base.gameObject.transform.hasChanged = !base.gameObject.transform.position.Equals(was);
             if (vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
             {
                 if (!GameObject.Find("SaladS").GetComponent<AudioSource>().isPlaying)

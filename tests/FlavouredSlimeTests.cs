@@ -111,6 +111,8 @@ public class FlavouredSlimeTests : Play
         At(hand, -1.2f, -2.6f);
         Host.Drag(hand.transform.position, new Vector3(0, -4, 0), 10, false);
         At(hand, -0.52f, -3.36f);
+        Host.PointerMove(Host.ScreenOf(new Vector3(-0.8f, -3, 0)));
+        Host.Frame();
         Assert.True(stir.GetComponent<Animator>().enabled && stir.GetComponent<_2dxFX_Jelly>().enabled && mixSound.isPlaying);
         Assert.True(Look(stir).color.a > 0);
         Assert.Equal(0, Look(layers[0]).color.a);
