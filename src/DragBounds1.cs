@@ -78,8 +78,9 @@ public class DragBounds1 : MonoBehaviour
                             case TouchPhase.Began:
 
                                 // Touch-down sets the baseline length that inDrag divides by: p1
-                                // to p2 for the left hand, p1 to p3 for the right. If p1 sits on
-                                // that point, the division is by zero.
+                                // to p2 for the left hand, p1 to p3 for the right. inDrag sets it
+                                // again for the hand it moves. If p1 sits on that point, the
+                                // division is by zero.
                                 offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 11f));
                                 if (hit.transform.name == "HandL1")
                                 {
@@ -218,6 +219,7 @@ public class DragBounds1 : MonoBehaviour
         Vector3 dir = hitpos.transform.position - p1.transform.position;
         if (hitpos.name == "HandL1")
         {
+            BeldatoCodeblock();
             // For example, with p1 at x = 0, dist = 2 and the left hand at x = -2, the scale is
             // -0.1 + (-2 / 2) = -1.1, which is full stretch. The right hand at x = +2 gives the
             // same value through the sign flip.
@@ -225,6 +227,7 @@ public class DragBounds1 : MonoBehaviour
         }
         if (hitpos.name == "HandR2")
         {
+            BeldatoCodeblock2();
             LayerForStretch.transform.localScale = new Vector2(-0.1f + (-1f * (dir.x / dist)), 1f);
         }
         // Scales between -0.2 and -0.3 fall in no band and start no new needle tween. Where two

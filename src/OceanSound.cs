@@ -20,6 +20,8 @@ public class OceanSound : MonoBehaviour
 		E++;
 		if(transform.tag == "U0")
 		{
+			// Another button's sound stops this one, so a silent sound starts again on the next tap.
+			if (!GameObject.Find("OS").GetComponent<AudioSource>().isPlaying) A = 0;
 			A++;
 			if(A == 1)
 			{
@@ -44,6 +46,7 @@ public class OceanSound : MonoBehaviour
 
 		if(transform.tag == "U1")
 		{
+			if (!GameObject.Find("LS").GetComponent<AudioSource>().isPlaying) B = 0;
 			B++;
 			if(B == 1)
 			{
@@ -69,6 +72,7 @@ public class OceanSound : MonoBehaviour
 
 		if(transform.tag == "U2")
 		{
+			if (!GameObject.Find("RS").GetComponent<AudioSource>().isPlaying) C = 0;
 			C++;
 			if(C == 1)
 			{
@@ -95,6 +99,7 @@ public class OceanSound : MonoBehaviour
 
 		if(transform.tag == "U3")
 		{
+			if (!GameObject.Find("TS").GetComponent<AudioSource>().isPlaying) D = 0;
 			D++;
 			if(D == 1)
 			{
