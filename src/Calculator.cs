@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using DG.Tweening;
 using System.Linq;
+using System.Globalization;
 using UnityEngine;
 public class Calculator : MonoBehaviour
 {
@@ -39,7 +40,8 @@ public class Calculator : MonoBehaviour
         { TemFloat = "."; }
         if (Select == 13)
         {
-                ListVal = float.Parse(AppendValues);
+                // Nothing typed or a malformed number leaves the press unanswered; the point is always '.'.
+                if (!float.TryParse(AppendValues, NumberStyles.Float, CultureInfo.InvariantCulture, out ListVal)) return;
             GameObject.Find("Plus").GetComponent<tk2dButton>().enabled = false;
             Valuesss.Add(ListVal);
           TotalSum = Valuesss.Sum();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using DG.Tweening;
 using DG.Tweening.Core;
@@ -418,6 +419,18 @@ public class ActivityTests : Play
         Assert.Equal(1, customers.transform.childCount); Assert.Equal(0, calc.TotalSum);
         Host.Run(3.1f);
         Assert.True(cash.TagText.enabled); Assert.NotNull(GameObject.FindGameObjectWithTag("Price"));
+
+        // Plus with nothing typed adds nothing, and a typed point reads the same on a device with comma decimals.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Host.Send(calc.gameObject, "Digits", 13);
+            Assert.Equal(0, calc.TotalSum);
+            foreach (int key in new[] { cash.Price, 12, 5, 13 }) Host.Send(calc.gameObject, "Digits", key);
+            Assert.Equal(cash.Price + 0.5f, calc.TotalSum);
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
         NoErrors();
     }
 }
