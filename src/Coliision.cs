@@ -24,9 +24,9 @@ public class Coliision : MonoBehaviour
 		Destroy(other.GetComponent<Animator>());
 		GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
 		other.transform.DOLocalMove(new Vector2(4.38f, 3.12f),0.5f);
-		StartCoroutine(Drop());
+		StartCoroutine(Drop(other));
 	}
-	IEnumerator Drop()
+	IEnumerator Drop(Collider A)
 	{
 		yield return new WaitForSeconds(0.2f);
 		A.GetComponent<SpriteRenderer>().sortingOrder = 4;
@@ -38,7 +38,7 @@ public class Coliision : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if(!Deduct && Coll ==10)
+		if(!Deduct && Coll >= 10)
 		{
 			gameObject.transform.DOMoveX(8, 1).SetDelay(2f);
 			GameObject.Find("Cleaner").transform.DOMoveX(3, 1).SetDelay(2f);

@@ -83,7 +83,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                     }
                 }
 
-                if (up == true && currentSwip.y < Screen.height / 4)
+                if (up == true && currentSwip.y > Screen.height / 4 * 0.5f)
                 {
                     currentSwip.Normalize();
                     if (currentSwip.y > 0 && currentSwip.x > -0.5 && currentSwip.x < 0.5f)
@@ -98,7 +98,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                         }
                     }
                 }
-                if (left == true && currentSwip.y < Screen.width / 4)
+                if (left == true && currentSwip.x < Screen.width / 4 * -0.5f)
                 {
                     currentSwip.Normalize();
                     if (currentSwip.x < 0 && currentSwip.y > -0.5  && currentSwip.y < 0.5f)
@@ -114,7 +114,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                         }
                     }
                 }
-                if (right == true && currentSwip.y < Screen.width / 4)
+                if (right == true && currentSwip.x > Screen.width / 4 * 0.5f)
                 {
                     currentSwip.Normalize();
                     if (currentSwip.x > 0 && currentSwip.y > -1f && currentSwip.y < 1f && inst == false)

@@ -27,7 +27,8 @@ public class FloralDown : MonoBehaviour {
     {
         A++;
 
-        StartCoroutine(PartsInst());
+        // Run on FloralSlimeScript, since the third tap destroys this piece before the part is masked.
+        FindObjectOfType<FloralSlimeScript>().StartCoroutine(PartsInst());
         GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled = false;
 
         GameObject.Find("ClickNew").GetComponent<AudioSource>().Play();

@@ -77,6 +77,7 @@ public class LuggageEntryManager : MonoBehaviour {
         if (CalculatorTxt.text != string.Empty)
         {
             TotalClickChk = true;
+            totalprice = 0;
             TempString = CalculatorTxt.text;
             string[] CalArray = TempString.Split('+');
             for (int i = 0; i < CalArray.Length; i++)

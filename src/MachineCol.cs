@@ -29,7 +29,7 @@ public class MachineCol : MonoBehaviour
             GameObject.Find("Mask1").transform.DOLocalMove(new Vector2(2.23f, 0.17f), 2).SetEase(Ease.Linear);
             yield return new WaitForSeconds(3);
             other.transform.DOMoveX(8, 1).SetEase(Ease.Linear);
-            Destroy(other,2);
+            Destroy(other.gameObject,2);
             GameObject.Find("Bowl1").transform.DOJump(new Vector2(-0.44f,-1.82f), 1, 1, 0.5f).SetEase(Ease.Linear).SetDelay(0.5f);
             GameObject.Find("Arrow").GetComponent<DOTweenAnimation>().DOPlayById("1");
             GameObject.Find("Arrow").GetComponent<SpriteRenderer>().enabled = true;

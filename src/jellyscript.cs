@@ -102,6 +102,7 @@ public class jellyscript : MonoBehaviour
     public void PanelBtn(int Select)
     {
         GameManager.Instance.CoinVal = Select;
+        Snowww.SetActive(false);
         switch (Select)
         {
             case 0:

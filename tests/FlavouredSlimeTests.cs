@@ -511,7 +511,7 @@ public class FlavouredSlimeTests : Play
         foreach (string name in new[] { "next", "Canvas", "basket-front", "reff" }) Sprite(name);
         GameObject next1 = Sprite("next1", 8, -3);
         Host.Frame();
-        Pull(item, new Vector3(3, -2, 0), new Vector3(1, 0, 0));
+        Pull(item, new Vector3(1.5f, -2, 0), new Vector3(1, 0, 0));
         Assert.Equal("Horn", GameManager.Instance.Name);
         Assert.Equal(1, GameObject.Find("Parent").transform.childCount);
         Assert.False(item.srct.enabled);
@@ -551,12 +551,12 @@ public class FlavouredSlimeTests : Play
         Hidden("Items", -2, 1.5f);
         AudioSource falling = Sound("Falling_S");
         Host.Frame();
-        Pull(item, new Vector3(3, -2, 0), new Vector3(0, -1, 0));
+        Pull(item, new Vector3(1.5f, -2, 0), new Vector3(0, -1, 0));
         Host.PointerUp();
         Host.Frame();
         Assert.Equal(0, GameObject.Find("Parent").transform.childCount);
         Assert.False(falling.isPlaying);
-        Pull(item, new Vector3(3, -2, 0), new Vector3(4, 1, 0));
+        Pull(item, new Vector3(1.5f, -2, 0), new Vector3(4, 1, 0));
         Host.PointerUp();
         Host.Frame();
         GameObject apple = GameObject.Find("Apple(Clone)");
