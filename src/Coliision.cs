@@ -6,7 +6,6 @@ using DG.Tweening;
 public class Coliision : MonoBehaviour
 {
 
-	Collider A;
 	int Coll;
 	bool Deduct;
 	void Start()
@@ -16,7 +15,6 @@ public class Coliision : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		A = other;
 		elnerex_namespace.elnerex.click ();
 		GameObject.Find("Hit").GetComponent<ParticleSystem>().Play();
 		Coll++;
