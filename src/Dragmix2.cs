@@ -17,33 +17,33 @@ public class Dragmix2 : MonoBehaviour
 
     private void OnMouseDown()
     {
-        this.offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
+        offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         Cursor.visible = false;
-        if (this.ActionDownEvent != null)
+        if (ActionDownEvent != null)
         {
-            this.ActionDownEvent();
+            ActionDownEvent();
         }
     }
 
     private void OnMouseDrag()
     {
-        Vector3 a = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-        Vector3 vector = Camera.main.ScreenToWorldPoint(a) + this.offset;
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // Setting the position always marks the transform changed, so the spoon branches below set
         // hasChanged from whether the spoon has moved this frame.
-        Vector3 was = base.gameObject.transform.position;
-        if (base.gameObject.transform.name == "SpoonB")
+        Vector3 was = gameObject.transform.position;
+        if (gameObject.transform.name == "SpoonB")
         {
-            vector.x = Mathf.Clamp(vector.x, -0.84f, 0.48f);
-            vector.y = Mathf.Clamp(vector.y, -0.18f, 2.2f);
-            base.gameObject.transform.position = vector;
-            base.gameObject.transform.hasChanged = !base.gameObject.transform.position.Equals(was);
-            if (base.gameObject.transform.position.x > -2.8 && base.gameObject.transform.position.y > -2f && base.gameObject.transform.position.y < 2f && base.gameObject.transform.position.x < 2.4)
+            curPosition.x = Mathf.Clamp(curPosition.x, -0.84f, 0.48f);
+            curPosition.y = Mathf.Clamp(curPosition.y, -0.18f, 2.2f);
+            gameObject.transform.position = curPosition;
+            gameObject.transform.hasChanged = !gameObject.transform.position.Equals(was);
+            if (gameObject.transform.position.x > -2.8 && gameObject.transform.position.y > -2f && gameObject.transform.position.y < 2f && gameObject.transform.position.x < 2.4)
             {
-                UnityEngine.Debug.Log("Grinder");
+                Debug.Log("Grinder");
                 GameObject.Find("lastAnimation").transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
                 GameObject.Find("lastAnimation").GetComponent<Animator>().enabled = true;
-                if (base.gameObject.transform.hasChanged)
+                if (gameObject.transform.hasChanged)
                 {
                     if (!GameManager.Instance.Anim)
                     {
@@ -64,30 +64,30 @@ public class Dragmix2 : MonoBehaviour
                     }
                     else
                     {
-                        UnityEngine.Debug.Log("Resume");
+                        Debug.Log("Resume");
                         GameObject.Find("SpoonB").GetComponent<tk2dSprite>().SetSprite("Spoon1");
                         GameObject.Find("lastAnimation").GetComponent<_2dxFX_Jelly>().enabled = true;
                     }
-                    UnityEngine.Debug.Log("Spoon Yes");
-                    base.gameObject.transform.hasChanged = false;
+                    Debug.Log("Spoon Yes");
+                    gameObject.transform.hasChanged = false;
                 }
                 else
                 {
                     GameObject.Find("lastAnimation").GetComponent<Animator>().enabled = false;
-                    UnityEngine.Debug.Log("Spoon NO");
+                    Debug.Log("Spoon NO");
                 }
             }
         }
-        if (base.gameObject.transform.name == "SpoonA")
+        if (gameObject.transform.name == "SpoonA")
         {
-            vector.x = Mathf.Clamp(vector.x, -1.58f, 0.9f);
-            vector.y = Mathf.Clamp(vector.y, -2.441f, 0.41f);
-            base.gameObject.transform.position = vector;
-            base.gameObject.transform.hasChanged = !base.gameObject.transform.position.Equals(was);
-            if (vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+            curPosition.x = Mathf.Clamp(curPosition.x, -1.58f, 0.9f);
+            curPosition.y = Mathf.Clamp(curPosition.y, -2.441f, 0.41f);
+            gameObject.transform.position = curPosition;
+            gameObject.transform.hasChanged = !gameObject.transform.position.Equals(was);
+            if (curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
             {
-                UnityEngine.Object.Destroy(GameObject.Find("Mixing"));
-                UnityEngine.Object.Destroy(GameObject.Find("Color"));
+                Destroy(GameObject.Find("Mixing"));
+                Destroy(GameObject.Find("Color"));
                 if (GameManager.Instance.SquishyToy)
                 {
                     GameObject.Find("Animation3").transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
@@ -98,7 +98,7 @@ public class Dragmix2 : MonoBehaviour
                     GameObject.Find("Animation" + GameManager.Instance.ColorVal).transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
                     GameObject.Find("Animation" + GameManager.Instance.ColorVal).GetComponent<Animator>().enabled = true;
                 }
-                if (base.gameObject.transform.hasChanged)
+                if (gameObject.transform.hasChanged)
                 {
                     if (!GameManager.Instance.Anim)
                     {
@@ -125,7 +125,7 @@ public class Dragmix2 : MonoBehaviour
                             GameObject.Find("Animation" + GameManager.Instance.ColorVal).GetComponent<_2dxFX_Jelly>().enabled = true;
                         }
                     }
-                    base.gameObject.transform.hasChanged = false;
+                    gameObject.transform.hasChanged = false;
                 }
                 else
                 {
@@ -140,13 +140,13 @@ public class Dragmix2 : MonoBehaviour
                 }
             }
         }
-        if (base.gameObject.transform.name == "Spoon")
+        if (gameObject.transform.name == "Spoon")
         {
-            vector.x = Mathf.Clamp(vector.x, -3.82f, -1.13f);
-            vector.y = Mathf.Clamp(vector.y, -1.42f, 0.95f);
-            base.gameObject.transform.position = vector;
-            base.gameObject.transform.hasChanged = !base.gameObject.transform.position.Equals(was);
-            if (vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+            curPosition.x = Mathf.Clamp(curPosition.x, -3.82f, -1.13f);
+            curPosition.y = Mathf.Clamp(curPosition.y, -1.42f, 0.95f);
+            gameObject.transform.position = curPosition;
+            gameObject.transform.hasChanged = !gameObject.transform.position.Equals(was);
+            if (curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
             {
                 if (!GameObject.Find("SaladS").GetComponent<AudioSource>().isPlaying)
                 {
@@ -154,7 +154,7 @@ public class Dragmix2 : MonoBehaviour
                 }
                 GameObject.Find("Mixing").transform.DOScale(new Vector3(1f, 1f, 1f), 0f);
                 GameObject.Find("Mixing").GetComponent<Animator>().enabled = true;
-                if (base.gameObject.transform.hasChanged)
+                if (gameObject.transform.hasChanged)
                 {
                     if (!GameManager.Instance.Anim)
                     {
@@ -170,7 +170,7 @@ public class Dragmix2 : MonoBehaviour
                     {
                         GameObject.Find("Mixing").GetComponent<_2dxFX_Jelly>().enabled = true;
                     }
-                    base.gameObject.transform.hasChanged = false;
+                    gameObject.transform.hasChanged = false;
                 }
                 else
                 {
@@ -180,89 +180,89 @@ public class Dragmix2 : MonoBehaviour
         }
         else
         {
-            base.transform.position = vector;
+            transform.position = curPosition;
         }
-        if (base.gameObject.transform.name == "OilBottle" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "OilBottle" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("OilBottle").transform.DOMove(new Vector2(0.51f, 1.5f), 0.5f, false);
-            GameObject.Find("OilBottle").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(Oil));
+            GameObject.Find("OilBottle").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(Oil);
         }
-        if (base.gameObject.transform.name == "bowlOnion" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "bowlOnion" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("bowlOnion").transform.DOMove(new Vector2(-0.05f, 3.13f), 0.5f, false);
-            GameObject.Find("bowlOnion").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(OnionTask));
+            GameObject.Find("bowlOnion").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(OnionTask);
         }
-        if (base.gameObject.transform.name == "bowlPotato" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "bowlPotato" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("bowlPotato").transform.DOMove(new Vector2(-0.05f, 3.13f), 0.5f, false);
-            GameObject.Find("bowlPotato").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(this.potatoTask));
+            GameObject.Find("bowlPotato").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(potatoTask);
         }
-        if (base.gameObject.transform.name == "water" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "water" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Animator>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Animator>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("water").transform.DOMove(new Vector2(-1.61f, 0.813f), 0.5f, false);
-            GameObject.Find("water").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f).OnComplete(new TweenCallback(this.Watertask));
+            GameObject.Find("water").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f).OnComplete(Watertask);
             GameObject.Find("water").transform.DOMoveY(1.27f, 3f, false).SetDelay(0.5f).SetEase(Ease.InOutBack);
         }
-        if (base.gameObject.transform.name == "BakingSoda" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "BakingSoda" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Animator>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Animator>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("BakingSoda").transform.DOMove(new Vector2(-1.07f, 1.74f), 0.5f, false);
-            GameObject.Find("BakingSoda").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f).OnComplete(new TweenCallback(this.bakingcomp));
+            GameObject.Find("BakingSoda").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f).OnComplete(bakingcomp);
             GameObject.Find("BakingSoda").transform.DOMoveY(1.27f, 3f, false).SetDelay(0.5f).SetEase(Ease.InOutBack);
         }
-        if (base.gameObject.transform.name == "salt" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "salt" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Animator>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Animator>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("salt").transform.DOMove(new Vector2(-2.47f, 1.24f), 0.5f, false);
-            GameObject.Find("salt").transform.DORotate(new Vector3(0f, 0f, 180f), 0.5f).OnComplete(new TweenCallback(SaltTask));
+            GameObject.Find("salt").transform.DORotate(new Vector3(0f, 0f, 180f), 0.5f).OnComplete(SaltTask);
         }
-        if (base.gameObject.transform.name == "Shaving" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "Shaving" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Animator>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Animator>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("Shaving").transform.DOMove(new Vector2(-0.81f, 0.25f), 0.5f, false);
-            GameObject.Find("Shaving").transform.DORotate(new Vector3(0f, 0f, 53.69f), 0.5f).OnComplete(new TweenCallback(ShavingDone));
+            GameObject.Find("Shaving").transform.DORotate(new Vector3(0f, 0f, 53.69f), 0.5f).OnComplete(ShavingDone);
         }
-        if (base.gameObject.transform.name == "paste" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "paste" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Animator>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Animator>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("paste").transform.DOMove(new Vector2(-0.58f, 0.55f), 0.5f, false);
-            GameObject.Find("paste").transform.DORotate(new Vector3(0f, 0f, 92f), 0.5f).OnComplete(new TweenCallback(pastedone));
+            GameObject.Find("paste").transform.DORotate(new Vector3(0f, 0f, 92f), 0.5f).OnComplete(pastedone);
         }
-        if (base.gameObject.transform.name == "Flav" && vector.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "Flav" && curPosition.x > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("frypan").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("frypan").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
             elnerex_namespace.elnerex.click();
             GameObject.Find("Flav").transform.DOMove(new Vector2(0.86f, 0.26f), 0.5f, false);
-            GameObject.Find("Flav").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(new TweenCallback(FlavDone));
+            GameObject.Find("Flav").transform.DORotate(new Vector3(0f, 0f, 100f), 0.5f).OnComplete(FlavDone);
         }
-        if (base.gameObject.transform.name == "pan" && vector.x > GameObject.Find("bowl").GetComponent<Renderer>().bounds.min.x && vector.x < GameObject.Find("bowl").GetComponent<Renderer>().bounds.max.x && vector.y > GameObject.Find("bowl").GetComponent<Renderer>().bounds.min.y && vector.y < GameObject.Find("bowl").GetComponent<Renderer>().bounds.max.y)
+        if (gameObject.transform.name == "pan" && curPosition.x > GameObject.Find("bowl").GetComponent<Renderer>().bounds.min.x && curPosition.x < GameObject.Find("bowl").GetComponent<Renderer>().bounds.max.x && curPosition.y > GameObject.Find("bowl").GetComponent<Renderer>().bounds.min.y && curPosition.y < GameObject.Find("bowl").GetComponent<Renderer>().bounds.max.y)
         {
-            UnityEngine.Object.Destroy(base.gameObject.GetComponent<Dragmix2>());
+            Destroy(gameObject.GetComponent<Dragmix2>());
             GameObject.Find("pan").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f);
-            GameObject.Find("pan").transform.DOMove(new Vector2(0.25f, 2.72f), 0.5f, false).OnComplete(new TweenCallback(PankTask));
+            GameObject.Find("pan").transform.DOMove(new Vector2(0.25f, 2.72f), 0.5f, false).OnComplete(PankTask);
             GameObject.Find("PanSoup").transform.DOScale(new Vector2(0f, 0f), 2f).SetDelay(1f);
             GameObject.Find("BowlSoup").transform.DOScale(new Vector2(1f, 1f), 2f).SetDelay(1f);
         }
-        if (this.ActionMoveEvent != null)
+        if (ActionMoveEvent != null)
         {
-            this.ActionMoveEvent();
+            ActionMoveEvent();
         }
     }
 
@@ -272,14 +272,14 @@ public class Dragmix2 : MonoBehaviour
         {
             GameObject.Find("M3").GetComponent<ParticleSystem>().Play();
             GameObject.Find("Color").transform.DOScale(new Vector2(1f, 1f), 2f).SetDelay(0.5f).SetEase(Ease.Linear);
-            GameObject.Find("Flav").transform.DOMoveX(8f, 0.5f, false).SetDelay(2.5f).OnStart(new TweenCallback(this.PlayEffetcs));
+            GameObject.Find("Flav").transform.DOMoveX(8f, 0.5f, false).SetDelay(2.5f).OnStart(PlayEffetcs);
             GameObject.Find("SpoonA").transform.DOMoveX(2.55f, 0.5f, false).SetDelay(2.5f).SetEase(Ease.InOutBack);
         }
         else
         {
             GameObject.Find("M" + GameManager.Instance.ColorVal).GetComponent<ParticleSystem>().Play();
             GameObject.Find("Color").transform.DOScale(new Vector2(1f, 1f), 2f).SetDelay(0.5f).SetEase(Ease.Linear);
-            GameObject.Find("Flav").transform.DOMoveX(8f, 0.5f, false).SetDelay(2.5f).OnStart(new TweenCallback(this.PlayEffetcs));
+            GameObject.Find("Flav").transform.DOMoveX(8f, 0.5f, false).SetDelay(2.5f).OnStart(PlayEffetcs);
             GameObject.Find("SpoonA").transform.DOMoveX(2.55f, 0.5f, false).SetDelay(2.5f).SetEase(Ease.InOutBack);
         }
     }
@@ -289,8 +289,8 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("PP").GetComponent<ParticleSystem>().Play();
         GameObject.Find("Thick").GetComponent<AudioSource>().Play();
         GameObject.Find("Cream").GetComponent<SpriteRenderer>().DOFade(1f, 3f);
-        GameObject.Find("paste").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(new TweenCallback(this.PlayEffetcs));
-        GameObject.Find("Spoon").transform.DOMoveX(1.45f, 1f, false).SetDelay(3.5f).SetEase(Ease.InOutBack).OnStart(new TweenCallback(pastecomp));
+        GameObject.Find("paste").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs);
+        GameObject.Find("Spoon").transform.DOMoveX(1.45f, 1f, false).SetDelay(3.5f).SetEase(Ease.InOutBack).OnStart(pastecomp);
     }
 
     private void pastecomp()
@@ -305,7 +305,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("Shaving").GetComponent<SpriteRenderer>().DOFade(0f, 0f);
         GameObject.Find("Shaving1").GetComponent<SpriteRenderer>().DOFade(1f, 0f);
         GameObject.Find("ShavingLayer").transform.DOScale(new Vector2(1f, 1f), 3f);
-        GameObject.Find("Shaving").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(new TweenCallback(PlayEffetcs)).OnComplete(new TweenCallback(shavingcomppp));
+        GameObject.Find("Shaving").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(shavingcomppp);
     }
 
     private void shavingcomppp()
@@ -327,7 +327,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("M").GetComponent<ParticleSystem>().Play();
         GameObject.Find("M").GetComponent<AudioSource>().Play();
         GameObject.Find("pan").transform.DOMoveX(8f, 1f, false).SetDelay(3f);
-        GameObject.Find("Next").transform.DOMoveX(2.64f, 1f, false).SetDelay(3f).OnComplete(new TweenCallback(PanParticle));
+        GameObject.Find("Next").transform.DOMoveX(2.64f, 1f, false).SetDelay(3f).OnComplete(PanParticle);
     }
 
     private void PanParticle()
@@ -341,13 +341,13 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("Dip").GetComponent<AudioSource>().Play();
         GameObject.Find("Cheese").transform.DOScale(new Vector2(0f, 0f), 0f);
         GameObject.Find("CheeseB").transform.DOScale(new Vector2(1f, 1f), 1f);
-        GameObject.Find("CheeseBowl").transform.DOMoveX(8f, 1f, false).SetDelay(1f).OnStart(new TweenCallback(this.PlayEffetcs));
+        GameObject.Find("CheeseBowl").transform.DOMoveX(8f, 1f, false).SetDelay(1f).OnStart(PlayEffetcs);
         GameObject.Find("SpoonB").transform.DOMoveX(1.39f, 0.5f, false).SetDelay(1f);
     }
 
     private void SaltTask()
     {
-        UnityEngine.Object.FindObjectOfType<MixingScript>().Namak();
+        FindObjectOfType<MixingScript>().Namak();
         GameObject.Find("SaltPart").GetComponent<ParticleSystem>().Play();
         MixingScript.Instance.Namak();
     }
@@ -358,7 +358,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("CornPart").GetComponent<AudioSource>().Play();
         GameObject.Find("CornLayer").transform.DOScale(new Vector2(1f, 1f), 3f).SetDelay(0.5f);
         GameObject.Find("MaskB").transform.DOMove(new Vector2(-2f, 1.81f), 3.5f, false).SetDelay(0.5f);
-        GameObject.Find("CornBowl").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(new TweenCallback(PlayEffetcs));
+        GameObject.Find("CornBowl").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs);
         GameObject.Find("salt").transform.DOMoveX(-2.1f, 0.5f, false).SetDelay(3.5f);
     }
 
@@ -369,7 +369,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("waterA").GetComponent<SpriteRenderer>().DOFade(1f, 0f);
         GameObject.Find("water").GetComponent<SpriteRenderer>().DOFade(0f, 0f);
         GameObject.Find("waterlayer").transform.DOScale(new Vector2(1f, 1f), 3f);
-        GameObject.Find("water").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(new TweenCallback(PlayEffetcs)).OnComplete(new TweenCallback(watercomo));
+        GameObject.Find("water").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(watercomo);
     }
 
     private void bakingcomp()
@@ -379,7 +379,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("BakingSoda").GetComponent<SpriteRenderer>().DOFade(0f, 0f);
         GameObject.Find("BakingSoda1").GetComponent<SpriteRenderer>().DOFade(1f, 0f);
         GameObject.Find("BakingLayer").transform.DOScale(new Vector2(1f, 1f), 3f);
-        GameObject.Find("BakingSoda").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(new TweenCallback(PlayEffetcs)).OnComplete(new TweenCallback(bakingcompA));
+        GameObject.Find("BakingSoda").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(bakingcompA);
     }
 
     private void bakingcompA()
@@ -399,7 +399,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("potatoPart").GetComponent<ParticleSystem>().Play();
         GameObject.Find("PotatolayerFry").transform.DOScale(new Vector2(1f, 1f), 3f).SetDelay(0.5f);
         GameObject.Find("MaskA").transform.DOMove(new Vector2(-2f, 1.81f), 3.5f, false).SetDelay(0.5f);
-        GameObject.Find("bowlPotato").transform.DOMoveX(8f, 0.5f, false).SetDelay(4f).OnStart(new TweenCallback(PlayEffetcs));
+        GameObject.Find("bowlPotato").transform.DOMoveX(8f, 0.5f, false).SetDelay(4f).OnStart(PlayEffetcs);
         GameObject.Find("SpoonA").transform.DOMoveX(1.39f, 0.5f, false).SetDelay(4.2f);
     }
 
@@ -409,7 +409,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("OnionPart").GetComponent<AudioSource>().Play();
         GameObject.Find("OnionLayerFryPan").transform.DOScale(new Vector2(1f, 1f), 3f).SetDelay(0.5f);
         GameObject.Find("Mask").transform.DOMove(new Vector2(-2f, 1.81f), 3.5f, false).SetDelay(0.5f);
-        GameObject.Find("bowlOnion").transform.DOMoveX(8f, 0.5f, false).SetDelay(4f).OnStart(new TweenCallback(PlayEffetcs));
+        GameObject.Find("bowlOnion").transform.DOMoveX(8f, 0.5f, false).SetDelay(4f).OnStart(PlayEffetcs);
         GameObject.Find("Spoon").transform.DOMoveX(1.39f, 0.5f, false).SetDelay(4.2f);
     }
 
@@ -418,8 +418,8 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("M").GetComponent<ParticleSystem>().Play();
         GameObject.Find("M").GetComponent<AudioSource>().Play();
         GameObject.Find("oillayer").transform.DOScale(new Vector2(1f, 1f), 3f);
-        GameObject.Find("OilBottle").transform.DOMoveX(8f, 0.5f, false).SetDelay(3f).OnStart(new TweenCallback(PlayEffetcs));
-        GameObject.Find("bowlOnion").transform.DOMoveX(-1.59f, 0.5f, false).SetDelay(3.5f).OnStart(new TweenCallback(OilSOundstop));
+        GameObject.Find("OilBottle").transform.DOMoveX(8f, 0.5f, false).SetDelay(3f).OnStart(PlayEffetcs);
+        GameObject.Find("bowlOnion").transform.DOMoveX(-1.59f, 0.5f, false).SetDelay(3.5f).OnStart(OilSOundstop);
     }
 
     private void OilSOundstop()
@@ -436,19 +436,19 @@ public class Dragmix2 : MonoBehaviour
     private void OnMouseUp()
     {
         Cursor.visible = true;
-        if (base.gameObject.transform.name == "Spoon")
+        if (gameObject.transform.name == "Spoon")
         {
             GameObject.Find("Mixing").GetComponent<Animator>().enabled = false;
             GameObject.Find("Mixing").GetComponent<_2dxFX_Jelly>().enabled = false;
             GameObject.Find("SaladS").GetComponent<AudioSource>().Pause();
         }
-        if (base.gameObject.transform.name == "SpoonB")
+        if (gameObject.transform.name == "SpoonB")
         {
             GameObject.Find("lastAnimation").GetComponent<Animator>().enabled = false;
             GameObject.Find("lastAnimation").GetComponent<_2dxFX_Jelly>().enabled = false;
             GameObject.Find("SpoonSound").GetComponent<AudioSource>().Pause();
         }
-        if (base.gameObject.transform.name == "SpoonA")
+        if (gameObject.transform.name == "SpoonA")
         {
             if (GameManager.Instance.SquishyToy)
             {
@@ -461,9 +461,9 @@ public class Dragmix2 : MonoBehaviour
                 GameObject.Find("Animation" + GameManager.Instance.ColorVal).GetComponent<_2dxFX_Jelly>().enabled = false;
             }
         }
-        if (this.ActionUpEvent != null)
+        if (ActionUpEvent != null)
         {
-            this.ActionUpEvent();
+            ActionUpEvent();
         }
     }
 }
