@@ -19,7 +19,7 @@ public class DotObj : MonoBehaviour {
     {
         Debug.Log("A");
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-        GameObject Do = Instantiate(DotsPlay.instance.dots[0], new Vector3(0,0,0) , Quaternion.identity) as GameObject;
+        Instantiate(DotsPlay.instance.dots[0], new Vector3(0,0,0) , Quaternion.identity);
 		DotsPlay.instance.Hand.transform.DOMove(new Vector2(transform.position.x, transform.position.y), 0.5f);
         Cursor.visible = true;
         if (ActionDownEvent != null)

@@ -53,7 +53,7 @@ public class EatRect : MonoBehaviour
             // xay, yay, not at the hit point.
             if (Physics.Raycast(ray, out hit, 100.0f))
             {
-                GameObject prefab = Instantiate(DotsPlay.instance.dots[GameManager.Instance.ColorVal], new Vector3(xay, yay, 0), Quaternion.identity);
+                Instantiate(DotsPlay.instance.dots[GameManager.Instance.ColorVal], new Vector3(xay, yay, 0), Quaternion.identity);
 
             }
 

@@ -30,21 +30,21 @@ public class FridgeCollide : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter2D(Collider2D col)
     {
-        GameObject Myobj1 = Instantiate(Coinssss, new Vector2(GameObject.Find("ChildObj").transform.position.x, GameObject.Find("ChildObj").transform.position.y), Quaternion.identity) as GameObject;
-        // CoinDOne runs when the 1s jump completes. The coin is destroyed at 2s, after the
+        GameObject coin = Instantiate(Coinssss, new Vector2(GameObject.Find("ChildObj").transform.position.x, GameObject.Find("ChildObj").transform.position.y), Quaternion.identity);
+        // CoinDone runs when the 1s jump completes. The coin is destroyed at 2s, after the
         // callback.
-        Myobj1.transform.DOJump(new Vector2(GameObject.Find("Coins").transform.position.x, GameObject.Find("Coins").transform.position.y), 1, 1, 1).SetEase(Ease.Linear).OnComplete(CoinDOne);
-        Myobj1.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 1).SetEase(Ease.Linear);
-        Destroy(Myobj1, 2);
+        coin.transform.DOJump(new Vector2(GameObject.Find("Coins").transform.position.x, GameObject.Find("Coins").transform.position.y), 1, 1, 1).SetEase(Ease.Linear).OnComplete(CoinDone);
+        coin.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 1).SetEase(Ease.Linear);
+        Destroy(coin, 2);
 
 
         if (col.tag == "Tag1")
         {
             Destroy(gameObject);
 
-            GameObject myobj = Instantiate(FindObjectOfType<jellyscript>().Playerinst[
-                GameManager.Instance.JelloSpriteInt])as GameObject;
-            FindObjectOfType<jellyscript>().Player.Add(myobj);
+            GameObject player = Instantiate(FindObjectOfType<jellyscript>().Playerinst[
+                GameManager.Instance.JelloSpriteInt]);
+            FindObjectOfType<jellyscript>().Player.Add(player);
         }
         // The thresholds are checked before the coin lands. From 999, the coin raises the total to
         // 1000 a second later, and the unlock appears on the next trigger.
@@ -76,7 +76,7 @@ public class FridgeCollide : MonoBehaviour {
         }
     }
 
-    void CoinDOne()
+    void CoinDone()
     {
         LevelNumber++;
         GameObject.Find("CoinSound").GetComponent<AudioSource>().Play();

@@ -29,7 +29,7 @@ public class PipeSpawner : MonoBehaviour
 
         Vector2 spawnposition = new Vector2(transform.position.x, heights[random]);
         // Only the first three prefabs are ever picked, so pipe needs at least three entries.
-        GameObject newpipe = Instantiate(pipe[Random.Range(0,3)],spawnposition,transform.rotation);
+        Instantiate(pipe[Random.Range(0,3)],spawnposition,transform.rotation);
 
     }
     public void GameOver()

@@ -49,13 +49,13 @@ public class WalletCollide : MonoBehaviour
             FindObjectOfType<Calculator>().ReturnCash = FindObjectOfType<Calculator>().ReturnCash - 1;
 
             // Rupess order must be 1, 2, 5 rupee, matching anchors "One", "Two" and "Five".
-            GameObject wwee = (GameObject)Instantiate(Rupess[0]);
+            GameObject coin = Instantiate(Rupess[0]);
 
-            wwee.transform.localPosition = new Vector2(GameObject.Find("One").transform.position.x, GameObject.Find("One").transform.position.y);
+            coin.transform.localPosition = new Vector2(GameObject.Find("One").transform.position.x, GameObject.Find("One").transform.position.y);
 
             // Set while unparented, localPosition equals world position; assigning parent
             // afterwards keeps it, so the coin lands on the anchor.
-            wwee.transform.parent = GameObject.Find("Tray").transform;
+            coin.transform.parent = GameObject.Find("Tray").transform;
 
             FindObjectOfType<Calculator>().RemainingBalancetext.text = "Rem:" + FindObjectOfType<Calculator>().ReturnCash;
 
@@ -79,11 +79,11 @@ public class WalletCollide : MonoBehaviour
 
 
 
-            GameObject wwee = (GameObject)Instantiate(Rupess[1]);
+            GameObject coin = Instantiate(Rupess[1]);
 
-            wwee.transform.localPosition = new Vector2(GameObject.Find("Two").transform.position.x, GameObject.Find("Two").transform.position.y);
+            coin.transform.localPosition = new Vector2(GameObject.Find("Two").transform.position.x, GameObject.Find("Two").transform.position.y);
 
-            wwee.transform.parent = GameObject.Find("Tray").transform;
+            coin.transform.parent = GameObject.Find("Tray").transform;
 
             FindObjectOfType<Calculator>().RemainingBalancetext.text = "Rem:" + FindObjectOfType<Calculator>().ReturnCash;
 
@@ -106,14 +106,14 @@ public class WalletCollide : MonoBehaviour
 
 
 
-                GameObject wwee = (GameObject)Instantiate(Rupess[2]);
+                GameObject coin = Instantiate(Rupess[2]);
 
-                wwee.transform.localPosition = new Vector2(GameObject.Find("Five").transform.position.x, GameObject.Find("Five").transform.position.y);
+                coin.transform.localPosition = new Vector2(GameObject.Find("Five").transform.position.x, GameObject.Find("Five").transform.position.y);
 
-                wwee.transform.parent = GameObject.Find("Tray").transform;
+                coin.transform.parent = GameObject.Find("Tray").transform;
 
                 // Zero duration applies the -90° turn at once, so the ease has no effect.
-                wwee.transform.DORotate(new Vector3(0, 0, -90), 0).SetEase(Ease.Linear);
+                coin.transform.DORotate(new Vector3(0, 0, -90), 0).SetEase(Ease.Linear);
 
                 FindObjectOfType<Calculator>().RemainingBalancetext.text = "Rem:" + FindObjectOfType<Calculator>().ReturnCash;
             }
