@@ -33,7 +33,7 @@ public class Makeupslime : MonoBehaviour
         }
     }
 
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration) {
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration) {
          
         yield return new WaitForSeconds(0.5f);
         print("L");
@@ -41,8 +41,8 @@ public class Makeupslime : MonoBehaviour
          
         while (time < 1) {
             time += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, time);  
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, time); 
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, time);  
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, time); 
             yield return null; 
         }
     }

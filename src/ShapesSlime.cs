@@ -23,7 +23,7 @@ public class ShapesSlime : MonoBehaviour
 		ElneRexAds.Hide_Banner ();
 		StartCoroutine(AutoScroll (GameObject.Find ("P").GetComponent<ScrollRect> (), 1.0f, 0.0f, 2.0f));
 	}
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 
 		yield return new WaitForSeconds(0.5f);
@@ -33,8 +33,8 @@ public class ShapesSlime : MonoBehaviour
 		while (t< 1.0f)
 		{
 			t += Time.deltaTime/duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (startPosition, endPosition, t);
 			yield return null;
 		}
 	}

@@ -46,15 +46,15 @@ public class Toppinghallowen : MonoBehaviour
     /// timer runs from 0 to 1 over duration seconds. With duration 2 at 60 fps, each frame adds
     /// about 0.0083. Mathf.Lerp clamps any overshoot past 1.
     /// </summary>
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5f);
         float timer = 0;
         while (timer < 1)
         {
             timer += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, timer);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, timer);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, timer);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, timer);
             yield return null;
         }
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class ToySquishScript : MonoBehaviour {
-    float hight;
+    float height;
 	void Start () {
 		
 	}
@@ -10,13 +10,13 @@ public class ToySquishScript : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0))
         {
-            // hight starts at 0, so the first click gives slime scale y 0.1 and ten clicks give 1.
+            // height starts at 0, so the first click gives slime scale y 0.1 and ten clicks give 1.
             // x stays 1.
-            hight = hight + 0.1f;
-            Debug.Log(hight);
+            height = height + 0.1f;
+            Debug.Log(height);
 
             GameObject.Find("Toy").GetComponent<SpriteRenderer>().sprite = FindObjectOfType<SquishyToy>().afterQuish[0];
-            GameObject.Find("slime-1").transform.localScale=new Vector2(1, hight);
+            GameObject.Find("slime-1").transform.localScale=new Vector2(1, height);
 
         }
 	}
