@@ -35,7 +35,7 @@ public class BalonPop : MonoBehaviour
         {
             Destroy(GameObject.Find("ToppingParent").transform.GetChild(a).gameObject);
         }
-        GameObject.Find("Mould0").transform.DOJump(new Vector2(-3.67f, 2.22f), 1, 1, 1).SetEase(Ease.Linear).OnComplete(Ba); ;
+        GameObject.Find("Mould0").transform.DOJump(new Vector2(-3.67f, 2.22f), 1, 1, 1).SetEase(Ease.Linear).OnComplete(MouldJumpDone); ;
         GameObject.Find("Mould0").transform.DOScale(new Vector2(0.53f, 0.53f), 2).SetEase(Ease.InOutBack);
 
         GameObject.Find("Mould0").transform.DORotate(new Vector3(0, 0, -83.55f), 2).SetEase(Ease.InOutBack);
@@ -45,7 +45,7 @@ public class BalonPop : MonoBehaviour
         yield return new WaitForSeconds(1f);
     }
 
-    private void Ba()
+    private void MouldJumpDone()
     {
         elnerex_namespace.elnerex.hit(GameObject.Find("Mould0"));
 

@@ -13,10 +13,10 @@ public class Calculator : MonoBehaviour
     public Text WalletAmount;
     public Text RemainingBalancetext;
     public float Numbers;
-    string AppendValues;
-    string TemFloat;
+    string EnteredText;
+    string KeyText;
     string AppendValuesList;
-    float ListVal;
+    float EnteredValue;
     public float TotalSum;
     int Clearint;
     public float ReturnCash;
@@ -30,24 +30,24 @@ public class Calculator : MonoBehaviour
     {
         GameObject.Find("cal").transform.GetChild(FindObjectOfType<CashRegistry>().Price).gameObject.GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("Plus").GetComponent<tk2dButton>().enabled = true;
-        TemFloat = string.Empty + Select;
+        KeyText = string.Empty + Select;
         Clearint = Select;
 
 
         if (Select == 11)
-        { TemFloat = "0"; }
+        { KeyText = "0"; }
         if (Select == 12)
-        { TemFloat = "."; }
+        { KeyText = "."; }
         if (Select == 13)
         {
                 // Nothing typed or a malformed number leaves the press unanswered; the point is always '.'.
-                if (!float.TryParse(AppendValues, NumberStyles.Float, CultureInfo.InvariantCulture, out ListVal)) return;
+                if (!float.TryParse(EnteredText, NumberStyles.Float, CultureInfo.InvariantCulture, out EnteredValue)) return;
             GameObject.Find("Plus").GetComponent<tk2dButton>().enabled = false;
-            Valuesss.Add(ListVal);
+            Valuesss.Add(EnteredValue);
           TotalSum = Valuesss.Sum();
             BillText.text = "Bill : " + TotalSum;
             BillText1.text = "Bill : " + TotalSum;
-            AppendValues = null;
+            EnteredText = null;
             Select = 0;
             CalScreen.text = string.Empty + Select;
             FindObjectOfType<CashRegistry>().HandIndi.GetComponent<SpriteRenderer>().enabled = false;
@@ -58,8 +58,8 @@ public class Calculator : MonoBehaviour
         }
         else
         {
-            AppendValues = AppendValues + TemFloat;
-            CalScreen.text = string.Empty + AppendValues;
+            EnteredText = EnteredText + KeyText;
+            CalScreen.text = string.Empty + EnteredText;
         }
 
 
@@ -72,7 +72,7 @@ public class Calculator : MonoBehaviour
     }
     public void Clearall()
     {
-        AppendValues = null;
+        EnteredText = null;
         Clearint = 0;
         CalScreen.text = string.Empty + Clearint;
     }
@@ -90,15 +90,15 @@ public class Calculator : MonoBehaviour
         GameObject.Find("Tray").GetComponent<AudioSource>().Play();
         if (FindObjectOfType<CashRegistry>().WalletIntegar == 10)
         {
-            GameObject imt = Instantiate(Paisay[0]);
-            imt.transform.parent = GameObject.Find("Tray").transform;
-            imt.transform.DOLocalJump(new Vector2(.54f, .67f), 1, 1, 1, false).SetEase(Ease.Linear).SetDelay(1.0f);
+            GameObject change = Instantiate(Paisay[0]);
+            change.transform.parent = GameObject.Find("Tray").transform;
+            change.transform.DOLocalJump(new Vector2(.54f, .67f), 1, 1, 1, false).SetEase(Ease.Linear).SetDelay(1.0f);
         }
         if (FindObjectOfType<CashRegistry>().WalletIntegar == 20)
         {
-            GameObject imt = Instantiate(Paisay[1]);
-            imt.transform.parent = GameObject.Find("Tray").transform;
-            imt.transform.DOLocalJump(new Vector2(1.424f, .679f), 1, 1, 1, false).SetEase(Ease.Linear).SetDelay(1.0f);
+            GameObject change = Instantiate(Paisay[1]);
+            change.transform.parent = GameObject.Find("Tray").transform;
+            change.transform.DOLocalJump(new Vector2(1.424f, .679f), 1, 1, 1, false).SetEase(Ease.Linear).SetDelay(1.0f);
         }
 
     }

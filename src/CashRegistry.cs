@@ -73,17 +73,17 @@ public class CashRegistry :MonoBehaviour {
 	public void InstatiateItems()
 	{
 
-		StartCoroutine(WaitinItems());
+		StartCoroutine(WaitingItems());
 
 	}
 
-	IEnumerator WaitinItems()
+	IEnumerator WaitingItems()
 	{
 		if(GameManager.Instance.CharCash)
 		{     
-			  GameObject GM =  Instantiate(Chrac);   
-			  GM.transform.parent = GameObject.Find("ChracObj").transform;
-			  GM.GetComponent<SpriteRenderer>().sprite = Charactersss[UnityEngine.Random.Range(0,3)];
+			  GameObject character =  Instantiate(Chrac);   
+			  character.transform.parent = GameObject.Find("ChracObj").transform;
+			  character.GetComponent<SpriteRenderer>().sprite = Charactersss[UnityEngine.Random.Range(0,3)];
 			  GameManager.Instance.CharCash = false;
 
 		}
@@ -92,8 +92,8 @@ public class CashRegistry :MonoBehaviour {
 	    if (A < C )
 		{
 				GameObject.Find("Belt").GetComponent<Animator>().enabled = true;
-		        GameObject Myobj = Instantiate(Item);
-                Myobj.GetComponent<SpriteRenderer>().sprite = ShopItems[ShopedIndexs[A]];
+		        GameObject item = Instantiate(Item);
+                item.GetComponent<SpriteRenderer>().sprite = ShopItems[ShopedIndexs[A]];
 				yield return new WaitForSeconds(1f);
                 GameObject.Find("Belt").GetComponent<Animator>().enabled = false;
                 TagText.GetComponent<Text>().enabled = true;
@@ -134,9 +134,9 @@ public class CashRegistry :MonoBehaviour {
 	void completeScene()
 	{
         Wallet.SetActive(false);
-        GameObject GM =  Instantiate(Beg);
-		GM.transform.DOJump(new Vector2(1.89f,-0.44f),1f,1,.5f).SetEase(Ease.Linear);
-        GM.transform.parent = GameObject.Find("ChracObj").transform.GetChild(0).gameObject.transform;
+        GameObject bag =  Instantiate(Beg);
+		bag.transform.DOJump(new Vector2(1.89f,-0.44f),1f,1,.5f).SetEase(Ease.Linear);
+        bag.transform.parent = GameObject.Find("ChracObj").transform.GetChild(0).gameObject.transform;
 		GameObject.Find("Sounds").transform.GetChild(UnityEngine.Random.Range(0,6)).gameObject.GetComponent<AudioSource>().Play();
         GameObject.Find("ChracObj").transform.GetChild(0).gameObject.transform.DOMoveX(8f,1f).SetDelay(1f);
 		Destroy(GameObject.Find("ChracObj").transform.GetChild(0).gameObject,2f);
@@ -187,12 +187,12 @@ public class CashRegistry :MonoBehaviour {
             FinishOneCustomer = true;
             GameObject.Find("HandNew1").GetComponent<SpriteRenderer>().enabled = false;
             GameObject.Find("HandNew1").GetComponent<Animator>().enabled = false;
-			GameObject GM =  Instantiate(Reciept);
+			GameObject receipt =  Instantiate(Reciept);
 
-			GM.transform.DOScaleY(1f,2f).SetEase(Ease.Linear);
-			GM.transform.DOJump(new Vector2(0.6f,1.03f),1f,1,1f).SetDelay(1f).OnComplete(completeScene);
-			GM.transform.parent = Wallet.transform;
-			Destroy(GM,3f);
+			receipt.transform.DOScaleY(1f,2f).SetEase(Ease.Linear);
+			receipt.transform.DOJump(new Vector2(0.6f,1.03f),1f,1,1f).SetDelay(1f).OnComplete(completeScene);
+			receipt.transform.parent = Wallet.transform;
+			Destroy(receipt,3f);
             GameObject.Find("Tray").transform.DOMoveY(-6f,1f).SetEase(Ease.Linear);
 
         }

@@ -10,7 +10,7 @@ public class Cleaning : MonoBehaviour {
 
         ElneRexAds.Hide_Banner();
         yield return new WaitForSeconds(1);
-        ch = true;
+        isFading = true;
 	}
 
 
@@ -20,7 +20,7 @@ public class Cleaning : MonoBehaviour {
     }
 
 
-    bool ch;
+    bool isFading;
 
     // Update is called once per frame
     void Update ()
@@ -29,12 +29,12 @@ public class Cleaning : MonoBehaviour {
 			Application.LoadLevel (14);
 		}
 
-		if (ch) {
+		if (isFading) {
 
 			b_bg.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, b_bg.GetComponent<SpriteRenderer> ().color.a - 0.01f);
 			GameObject.Find ("TextK").GetComponent<UnityEngine.UI.Text> ().color = new Color (1, 1, 1, GameObject.Find ("TextK").GetComponent<UnityEngine.UI.Text> ().color.a - 0.01f);
 			if (b_bg.GetComponent<SpriteRenderer> ().color.a <= 0)
-				ch = false;
+				isFading = false;
 		}
     }
 }

@@ -21,7 +21,7 @@ public class DotsPlay : MonoBehaviour {
         instance = this;
     }
 
-    bool ch = true;
+    bool isFading = true;
 
 
 
@@ -67,10 +67,10 @@ public class DotsPlay : MonoBehaviour {
             GameObject.Find("Color").GetComponent<SpriteRenderer>().sprite = Colors[GameManager.Instance.ColorVal];
             FindObjectOfType<EatScript4>().PokingObject = dots[GameManager.Instance.ColorVal];
         }
-        StartCoroutine(zoVal());
+        StartCoroutine(ZoomIn());
         ElneRexAds.Hide_Banner();
     }
-    IEnumerator zoVal()
+    IEnumerator ZoomIn()
 	{
 		for (int i = 0; i < 2; i++) {
 			yield return new WaitForSeconds (0.1f);
@@ -102,13 +102,13 @@ public class DotsPlay : MonoBehaviour {
 			Application.LoadLevel (9);
 		}
 
-        if (ch)
+        if (isFading)
         {
 
             b_bg.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, b_bg.GetComponent<SpriteRenderer>().color.a - 0.01f);
 
             if (b_bg.GetComponent<SpriteRenderer>().color.a <= 0)
-                ch = false;
+                isFading = false;
         }
     }
 }

@@ -17,7 +17,7 @@ public class Drag : MonoBehaviour
     /// Position at press. Every release returns the object here unless a later branch in OnMouseUp
     /// moves it.
     /// </summary>
-    Vector3 is_old_position;
+    Vector3 pressPosition;
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;
     public event Action ActionUpEvent;
@@ -25,7 +25,7 @@ public class Drag : MonoBehaviour
     void OnMouseDown()
     {
 
-        is_old_position = this.gameObject.transform.position;
+        pressPosition = this.gameObject.transform.position;
         // Keeps the grab point under the cursor, so the object does not jump to centre on the
         // pointer. OnMouseDrag uses the same depth, so the difference stays constant.
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
@@ -234,7 +234,7 @@ public class Drag : MonoBehaviour
 
         // The snap back comes first, and the "Hathi" branch below then overrides it with handleR's
         // pose.
-        this.gameObject.transform.position = is_old_position;
+        this.gameObject.transform.position = pressPosition;
 
         Cursor.visible = true;
         if (ActionUpEvent != null) { ActionUpEvent(); }

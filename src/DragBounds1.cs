@@ -214,10 +214,10 @@ public class DragBounds1 : MonoBehaviour
     /// Turns the hand's offset from p1 into a negative x scale on the slime layer, then moves the
     /// gauge needle to the matching band.
     /// </summary>
-    void inDrag(GameObject LayerForStretch, GameObject hitpos)
+    void inDrag(GameObject LayerForStretch, GameObject hand)
     {
-        Vector3 dir = hitpos.transform.position - p1.transform.position;
-        if (hitpos.name == "HandL1")
+        Vector3 dir = hand.transform.position - p1.transform.position;
+        if (hand.name == "HandL1")
         {
             BeldatoCodeblock();
             // For example, with p1 at x = 0, dist = 2 and the left hand at x = -2, the scale is
@@ -225,7 +225,7 @@ public class DragBounds1 : MonoBehaviour
             // same value through the sign flip.
             LayerForStretch.transform.localScale = new Vector2(-0.1f + (dir.x / dist), 1f);
         }
-        if (hitpos.name == "HandR2")
+        if (hand.name == "HandR2")
         {
             BeldatoCodeblock2();
             LayerForStretch.transform.localScale = new Vector2(-0.1f + (-1f * (dir.x / dist)), 1f);

@@ -20,7 +20,7 @@ public class DragNew : MonoBehaviour
     /// <summary>
     /// Position at press; OnMouseUp returns the object here.
     /// </summary>
-    Vector3 Dft;
+    Vector3 pressPosition;
     public event Action ActionDownEvent;
     public event Action ActionMoveEvent;
     public event Action ActionUpEvent;
@@ -57,7 +57,7 @@ public class DragNew : MonoBehaviour
 
 
 
-        Dft = gameObject.transform.position;
+        pressPosition = gameObject.transform.position;
       
         // Listeners run after the built-in handling of each phase.
         if (ActionDownEvent != null)
@@ -121,7 +121,7 @@ public class DragNew : MonoBehaviour
                                     if (A==true && B==true && C==true)
                                     {
                                         // Removing the component stops further drags. It also
-                                        // stops the OnMouseUp snap back to Dft, which would fight
+                                        // stops the OnMouseUp snap back to pressPosition, which would fight
                                         // the slide-out tween. Destroy only lands at the end of
                                         // this frame.
                                         Destroy(GameObject.Find("Cleaner").GetComponent<DragNew>());
@@ -409,7 +409,7 @@ public class DragNew : MonoBehaviour
     private void OnMouseUp()
     {
         Cursor.visible = true;
-        gameObject.transform.position = Dft;
+        gameObject.transform.position = pressPosition;
         if (gameObject.transform.tag == "Dust")
         {
             GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;

@@ -10,13 +10,13 @@ public class DragNew1 : MonoBehaviour
 
     Vector3 screenPoint;
     Vector3 offset;
-    private Vector2 dft;
+    private Vector2 pressPosition;
     private int A = 0;
     private void OnMouseDown()
     {
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         
-        dft = gameObject.transform.position;
+        pressPosition = gameObject.transform.position;
         Cursor.visible = false;
         ActionDownEvent?.Invoke();
         if (gameObject.transform.tag == "Price")
@@ -158,6 +158,6 @@ public class DragNew1 : MonoBehaviour
         {
             FindObjectOfType<CashRegistry>().TagText.GetComponent<Text>().enabled = true;
         }
-        gameObject.transform.position = dft;
+        gameObject.transform.position = pressPosition;
     }
 }

@@ -6,7 +6,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
 {
     private Vector2 firstPressPos;
     private Vector2 secondPressPos;
-    private Vector2 currentSwip;
+    private Vector2 currentSwipe;
     public ScrollRect srct;
     public event System.Action ActionDownEvent;
     public GameObject preFabInst,move;
@@ -55,7 +55,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
     }
     public void OnDrag(PointerEventData eventData)
     {
-        if (currentSwip.y < 0 && currentSwip.x > -0.5 && currentSwip.x < 0.5f)
+        if (currentSwipe.y < 0 && currentSwipe.x > -0.5 && currentSwipe.x < 0.5f)
         {
         }
     }
@@ -64,13 +64,13 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
         if (objGen == true && objDrag == false)
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-            currentSwip = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+            currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
             if (inst == false)
             {
-                if (down == true && currentSwip.y < Screen.height / 4 * -0.5f)
+                if (down == true && currentSwipe.y < Screen.height / 4 * -0.5f)
                 {
-                    currentSwip.Normalize();
-                    if (currentSwip.y < 0 && currentSwip.x > -0.5 && currentSwip.x < 0.5f)
+                    currentSwipe.Normalize();
+                    if (currentSwipe.y < 0 && currentSwipe.x > -0.5 && currentSwipe.x < 0.5f)
                     {
                         Debug.Log("down swipe");
                         if (inst == false)
@@ -83,10 +83,10 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                     }
                 }
 
-                if (up == true && currentSwip.y > Screen.height / 4 * 0.5f)
+                if (up == true && currentSwipe.y > Screen.height / 4 * 0.5f)
                 {
-                    currentSwip.Normalize();
-                    if (currentSwip.y > 0 && currentSwip.x > -0.5 && currentSwip.x < 0.5f)
+                    currentSwipe.Normalize();
+                    if (currentSwipe.y > 0 && currentSwipe.x > -0.5 && currentSwipe.x < 0.5f)
                     {
                         Debug.Log("up swipe");
                         if (inst == false)
@@ -98,10 +98,10 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                         }
                     }
                 }
-                if (left == true && currentSwip.x < Screen.width / 4 * -0.5f)
+                if (left == true && currentSwipe.x < Screen.width / 4 * -0.5f)
                 {
-                    currentSwip.Normalize();
-                    if (currentSwip.x < 0 && currentSwip.y > -0.5  && currentSwip.y < 0.5f)
+                    currentSwipe.Normalize();
+                    if (currentSwipe.x < 0 && currentSwipe.y > -0.5  && currentSwipe.y < 0.5f)
                     {
                         Debug.Log("left swipe");
                         if (inst == false)
@@ -114,10 +114,10 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                         }
                     }
                 }
-                if (right == true && currentSwip.x > Screen.width / 4 * 0.5f)
+                if (right == true && currentSwipe.x > Screen.width / 4 * 0.5f)
                 {
-                    currentSwip.Normalize();
-                    if (currentSwip.x > 0 && currentSwip.y > -1f && currentSwip.y < 1f && inst == false)
+                    currentSwipe.Normalize();
+                    if (currentSwipe.x > 0 && currentSwipe.y > -1f && currentSwipe.y < 1f && inst == false)
                     {
                         inst = true;
                         objGen = false;
@@ -185,8 +185,8 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                             {
                                 inst = false;
 
-                                string noSpace = move.transform.name;
-                                string exceptLast2 = noSpace.Substring(0, 2);
+                                string itemName = move.transform.name;
+                                string firstTwo = itemName.Substring(0, 2);
 
                                 if (move != null)
                                 {
@@ -200,7 +200,7 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                         }
                     }
                 }
-                MyElsePart();
+                DropItem();
             
             }
             else if (move.transform.tag == "Items2")
@@ -215,8 +215,8 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                             {
                                 inst = false;
 
-                                string noSpace = move.transform.name;
-                                string exceptLast2 = noSpace.Substring(0, 2);
+                                string itemName = move.transform.name;
+                                string firstTwo = itemName.Substring(0, 2);
                                 if (move != null)
                                 {
                                     move.transform.position = new Vector2(0.03f, 3.46f);
@@ -229,12 +229,12 @@ public class Drag_Item : MonoBehaviour, IPointerDownHandler
                         }
                     }
                 }
-                MyElsePart();
+                DropItem();
                 
             }
         }
     }
-    void  MyElsePart()
+    void  DropItem()
     {
                                 move.AddComponent<Rigidbody>();
                                  move.GetComponent<Rigidbody>().AddForce(-transform.forward * 10f);

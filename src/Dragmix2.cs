@@ -256,7 +256,7 @@ public class Dragmix2 : MonoBehaviour
         {
             Destroy(gameObject.GetComponent<Dragmix2>());
             GameObject.Find("pan").transform.DORotate(new Vector3(0f, 0f, 80f), 0.5f);
-            GameObject.Find("pan").transform.DOMove(new Vector2(0.25f, 2.72f), 0.5f, false).OnComplete(PankTask);
+            GameObject.Find("pan").transform.DOMove(new Vector2(0.25f, 2.72f), 0.5f, false).OnComplete(PanTask);
             GameObject.Find("PanSoup").transform.DOScale(new Vector2(0f, 0f), 2f).SetDelay(1f);
             GameObject.Find("BowlSoup").transform.DOScale(new Vector2(1f, 1f), 2f).SetDelay(1f);
         }
@@ -305,10 +305,10 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("Shaving").GetComponent<SpriteRenderer>().DOFade(0f, 0f);
         GameObject.Find("Shaving1").GetComponent<SpriteRenderer>().DOFade(1f, 0f);
         GameObject.Find("ShavingLayer").transform.DOScale(new Vector2(1f, 1f), 3f);
-        GameObject.Find("Shaving").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(shavingcomppp);
+        GameObject.Find("Shaving").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(shavingcomp);
     }
 
-    private void shavingcomppp()
+    private void shavingcomp()
     {
         GameObject.Find("paste").GetComponent<BoxCollider>().enabled = true;
         GameObject.Find("paste").GetComponent<Animator>().enabled = true;
@@ -322,7 +322,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("Hit_03").GetComponent<ParticleSystem>().Play();
     }
 
-    private void PankTask()
+    private void PanTask()
     {
         GameObject.Find("M").GetComponent<ParticleSystem>().Play();
         GameObject.Find("M").GetComponent<AudioSource>().Play();
@@ -369,7 +369,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("waterA").GetComponent<SpriteRenderer>().DOFade(1f, 0f);
         GameObject.Find("water").GetComponent<SpriteRenderer>().DOFade(0f, 0f);
         GameObject.Find("waterlayer").transform.DOScale(new Vector2(1f, 1f), 3f);
-        GameObject.Find("water").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(watercomo);
+        GameObject.Find("water").transform.DOMoveX(8f, 0.5f, false).SetDelay(3.5f).OnStart(PlayEffetcs).OnComplete(watercomp);
     }
 
     private void bakingcomp()
@@ -388,7 +388,7 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("salt").GetComponent<Animator>().enabled = true;
     }
 
-    private void watercomo()
+    private void watercomp()
     {
         GameObject.Find("BakingSoda").GetComponent<BoxCollider>().enabled = true;
         GameObject.Find("BakingSoda").GetComponent<Animator>().enabled = true;
@@ -419,10 +419,10 @@ public class Dragmix2 : MonoBehaviour
         GameObject.Find("M").GetComponent<AudioSource>().Play();
         GameObject.Find("oillayer").transform.DOScale(new Vector2(1f, 1f), 3f);
         GameObject.Find("OilBottle").transform.DOMoveX(8f, 0.5f, false).SetDelay(3f).OnStart(PlayEffetcs);
-        GameObject.Find("bowlOnion").transform.DOMoveX(-1.59f, 0.5f, false).SetDelay(3.5f).OnStart(OilSOundstop);
+        GameObject.Find("bowlOnion").transform.DOMoveX(-1.59f, 0.5f, false).SetDelay(3.5f).OnStart(OilSoundStop);
     }
 
-    private void OilSOundstop()
+    private void OilSoundStop()
     {
         GameObject.Find("M").GetComponent<AudioSource>().Stop();
     }

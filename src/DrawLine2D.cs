@@ -17,7 +17,7 @@ public class DrawLine2D : MonoBehaviour
     Vector3 screenPoint;
     Vector3 offset;
     GameObject RayCastObject;
-    bool cast, A;
+    bool drawing, A;
 
     public virtual LineRenderer lineRenderer
     {
@@ -82,7 +82,7 @@ public class DrawLine2D : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             Reset();
-            cast = false;
+            drawing = false;
         }
 
 
@@ -96,18 +96,18 @@ public class DrawLine2D : MonoBehaviour
                 }
                 A = true;
             }
-            Ray mouseRay2 = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit mouseHit;
 
-            if (Physics.Raycast(mouseRay2, out mouseHit, 100f))
+            if (Physics.Raycast(mouseRay, out mouseHit, 100f))
             {
-                if (cast == false)
+                if (drawing == false)
                 {
                     offset = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-                    cast = true;
+                    drawing = true;
                 }
             }
-            if (cast == true)
+            if (drawing == true)
             {
                 Vector2 v = m_Camera.ScreenToWorldPoint(Input.mousePosition);
                 if (!m_Points.Contains(v))
@@ -125,7 +125,7 @@ public class DrawLine2D : MonoBehaviour
                     }
                     else
                     {
-                        cast = false;
+                        drawing = false;
                         Reset();
                     }
                 }
@@ -135,7 +135,7 @@ public class DrawLine2D : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             A = false;
-            cast = false;
+            drawing = false;
             GameObject.Find("Boing").GetComponent<AudioSource>().Play();
             GameObject.Find("slime-on-table").transform.DOPunchScale(new Vector2(-0.05f, -0.05f), 0.5f, 10, 0.3f).SetEase(Ease.InOutElastic);
             Reset();

@@ -8,7 +8,7 @@ public class EatRect : MonoBehaviour
 {
     public float xay, yay;
     bool A;
-    int AAA, B;
+    int dotCount, B;
     public Camera Cam;
     private List<GameObject> touchList = new List<GameObject>();
     private GameObject[] touchesOld;
@@ -64,12 +64,12 @@ public class EatRect : MonoBehaviour
 
     void DONEhAND()
     {
-        AAA++;
+        dotCount++;
         GameObject go = Instantiate(DotsPlay.instance.dots[GameManager.Instance.ColorVal], new Vector3(xay, yay, 0), Quaternion.identity);
         go.transform.parent = GameObject.Find("ContainerA").transform;
         DotsPlay.instance.Hand.transform.DOMoveY(1.5f, 0.1f);
         // Fires on exactly the tenth call; later calls keep stamping without repeating the unlock.
-        if (AAA == 10)
+        if (dotCount == 10)
         {
             
             GameObject.Find("next").GetComponent<SpriteRenderer>().enabled = true;

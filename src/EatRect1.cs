@@ -6,7 +6,7 @@ public class EatRect1 : MonoBehaviour
 {
     public float xay, yay;
     bool A;
-    int AAA;
+    int doneCount;
 
     public GameObject[] Chrac;
    
@@ -40,7 +40,7 @@ public class EatRect1 : MonoBehaviour
 
     void DONEhAND()
     {
-        AAA++;
+        doneCount++;
         
     }
 

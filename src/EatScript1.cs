@@ -45,12 +45,12 @@ public class EatScript1 : MonoBehaviour
                   }
                   else
                   {
-                        GameObject Gl = Instantiate(FindObjectOfType<FootballScene>().Fotbalslime
+                        GameObject slimeBall = Instantiate(FindObjectOfType<FootballScene>().Fotbalslime
                              , new Vector3(xay, yay, 0), Quaternion.identity);
-                        Gl.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 1f).SetEase(Ease.Linear);
-                        Gl.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
-                        Gl.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().ColorSlime[0];
-                        Gl.transform.parent = GameObject.Find("Main").transform;
+                        slimeBall.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 1f).SetEase(Ease.Linear);
+                        slimeBall.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
+                        slimeBall.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().ColorSlime[0];
+                        slimeBall.transform.parent = GameObject.Find("Main").transform;
                         if (!GameObject.Find("POKE1").GetComponent<AudioSource>().isPlaying == true)
                         {
                               GameObject.Find("POKE1").GetComponent<AudioSource>().Play();
@@ -59,16 +59,16 @@ public class EatScript1 : MonoBehaviour
                         {
 
                               case 0:
-                                    Gl.transform.DOJump(GameObject.Find("Main").transform.GetChild(0).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
+                                    slimeBall.transform.DOJump(GameObject.Find("Main").transform.GetChild(0).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
                                     break;
                               case 1:
-                                    Gl.transform.DOJump(GameObject.Find("Main").transform.GetChild(1).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
+                                    slimeBall.transform.DOJump(GameObject.Find("Main").transform.GetChild(1).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
                                     break;
                               case 2:
-                                    Gl.transform.DOJump(GameObject.Find("Main").transform.GetChild(2).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
+                                    slimeBall.transform.DOJump(GameObject.Find("Main").transform.GetChild(2).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
                                     break;
                               case 3:
-                                    Gl.transform.DOJump(GameObject.Find("Main").transform.GetChild(3).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
+                                    slimeBall.transform.DOJump(GameObject.Find("Main").transform.GetChild(3).gameObject.transform.position, 1, 1, 1f, false).SetEase(Ease.Linear);
                                     GameObject.Find("Next2").transform.DOMoveX(4, 1).SetEase(Ease.Linear);
                                     GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
                                     break;
@@ -81,12 +81,12 @@ public class EatScript1 : MonoBehaviour
             else if (GameManager.Instance.Football == true)
             {
                   C++;
-                  GameObject blll = Instantiate(FindObjectOfType<FootballScene>().Footballsss
+                  GameObject ball = Instantiate(FindObjectOfType<FootballScene>().Footballsss
                           , new Vector3(xay, yay, 0), Quaternion.identity);
-                  blll.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 1f).SetEase(Ease.Linear);
-                  blll.transform.parent = GameObject.Find("Container").transform;
-                  blll.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
-                  blll.GetComponent<SpriteRenderer>().sortingOrder = C;
+                  ball.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 1f).SetEase(Ease.Linear);
+                  ball.transform.parent = GameObject.Find("Container").transform;
+                  ball.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
+                  ball.GetComponent<SpriteRenderer>().sortingOrder = C;
                   if (!GameObject.Find("POKE").GetComponent<AudioSource>().isPlaying == true)
                   {
                         GameObject.Find("POKE").GetComponent<AudioSource>().Play();
@@ -107,12 +107,12 @@ public class EatScript1 : MonoBehaviour
             }
             else
             {
-                  GameObject g1 = Instantiate(FindObjectOfType<Toppinghallowen>().Chrac[GameManager.Instance.Topval], new Vector3(x, y, 0), Quaternion.identity);
+                  GameObject topping = Instantiate(FindObjectOfType<Toppinghallowen>().Chrac[GameManager.Instance.Topval], new Vector3(x, y, 0), Quaternion.identity);
                   GameObject.Find("squeez").GetComponent<AudioSource>().Play();
-                  g1.transform.parent = GameObject.Find("mix-6").transform;
-                  g1.transform.DOPunchScale(new Vector2(0.5f, 0.5f), 1, 1, 0.5f);
-                  g1.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 0.5f);
-                  g1.GetComponent<SpriteRenderer>().sortingOrder = A;
+                  topping.transform.parent = GameObject.Find("mix-6").transform;
+                  topping.transform.DOPunchScale(new Vector2(0.5f, 0.5f), 1, 1, 0.5f);
+                  topping.transform.DOPunchRotation(new Vector3(0, 0, 180), 1, 1, 0.5f);
+                  topping.GetComponent<SpriteRenderer>().sortingOrder = A;
             }
 
       }

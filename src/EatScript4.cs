@@ -20,7 +20,7 @@ public class EatScript4 : MonoBehaviour
     private GameObject[] touchesOld;
     List<GameObject> touchList = new List<GameObject>();
     private Vector3 screenPoint;
-    private Vector3 offset;
+    private Vector3 pokePosition;
     public Sprite[] PokeSprites;
     public Sprite[] SlimeSprite;
     public GameObject PokingObject;
@@ -70,12 +70,12 @@ public class EatScript4 : MonoBehaviour
 
 
                             // A screen z of 11 places the mark 11 units in front of the camera.
-                            offset = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 11f));
-                            Debug.Log(offset);
+                            pokePosition = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, 11f));
+                            Debug.Log(pokePosition);
                             Debug.Log("Started Eating");
 
 
-                            GameObject pokE = Instantiate(PokingObject, offset, Quaternion.identity);
+                            GameObject pokeMark = Instantiate(PokingObject, pokePosition, Quaternion.identity);
 
                             GameObject.Find("Color").transform.DOPunchScale(new Vector2(-0.05f, -0.05f), 0.5f, 10, 0.3f).SetEase(Ease.InOutElastic).OnComplete(Done);
 
@@ -83,12 +83,12 @@ public class EatScript4 : MonoBehaviour
 
                             // The fade starts at 2 s and runs 2 s, so the mark is fully
                             // transparent at 4 s, when Destroy removes it.
-                            pokE.transform.GetComponent<SpriteRenderer>().DOFade(0, 2f).SetDelay(2f);
+                            pokeMark.transform.GetComponent<SpriteRenderer>().DOFade(0, 2f).SetDelay(2f);
 
 
-                            Destroy(pokE, 4f);
+                            Destroy(pokeMark, 4f);
 
-                            pokE.transform.parent = GameObject.Find("ToppingParent").transform;
+                            pokeMark.transform.parent = GameObject.Find("ToppingParent").transform;
 
 
                             // The tap sound is optional and plays only if "pok1" exists.

@@ -53,11 +53,11 @@ public class EntranceManager : MonoBehaviour {
 		// DetectedLuggage and ItemsShown need five sprites.
 		for (int i = 0; i < 3; i++) {
 
-			int rands = Random.Range (0, 5);
-			while (LuggageRands.Contains (rands))
-				rands = Random.Range (0, 5);
+			int luggageIndex = Random.Range (0, 5);
+			while (LuggageRands.Contains (luggageIndex))
+				luggageIndex = Random.Range (0, 5);
 
-			LuggageRands.Add (rands);
+			LuggageRands.Add (luggageIndex);
 		}
 
 	}

@@ -16,7 +16,7 @@ public class FloralDown : MonoBehaviour {
 
     int B;
 
-    int New;
+    int partIndex;
 
     void Start()
     {
@@ -76,25 +76,25 @@ public class FloralDown : MonoBehaviour {
     }
 
     /// <summary>
-    /// Spawns Parts[New] at PSTS1[C], so PSTS1 needs an entry at every counter value up to 5.
+    /// Spawns Parts[partIndex] at PSTS1[C], so PSTS1 needs an entry at every counter value up to 5.
     /// </summary>
     IEnumerator PartsInst()
     {
-        GameObject myobj = Instantiate(FindObjectOfType<FloralSlimeScript>().Parts[New]);
+        GameObject part = Instantiate(FindObjectOfType<FloralSlimeScript>().Parts[partIndex]);
 
-        myobj.transform.position = FindObjectOfType<KnifeCollide>().PSTS1[FindObjectOfType<FloralSlimeScript>().C];
+        part.transform.position = FindObjectOfType<KnifeCollide>().PSTS1[FindObjectOfType<FloralSlimeScript>().C];
 
-        myobj.transform.DOJump(new Vector2(UnityEngine.Random.Range(2.414f, 3.58f), UnityEngine.Random.Range(-1.6f, -0.72f)), 1, 1, 1).SetEase(Ease.Linear);
+        part.transform.DOJump(new Vector2(UnityEngine.Random.Range(2.414f, 3.58f), UnityEngine.Random.Range(-1.6f, -0.72f)), 1, 1, 1).SetEase(Ease.Linear);
 
-        myobj.GetComponent<SpriteRenderer>().sortingOrder = 23;
+        part.GetComponent<SpriteRenderer>().sortingOrder = 23;
         // Parented to the bowl so that later bowl moves carry the parts with it.
-        myobj.transform.parent = GameObject.Find("bowl").transform;
+        part.transform.parent = GameObject.Find("bowl").transform;
 
         // The mask applies only after half the jump, so the part is visible outside the bowl while
         // it flies.
         yield return new WaitForSeconds(0.5f);
-        myobj.GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.VisibleInsideMask;
-        New++;
+        part.GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.VisibleInsideMask;
+        partIndex++;
     }
 
     // Update is called once per frame

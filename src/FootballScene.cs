@@ -39,7 +39,7 @@ public class FootballScene : MonoBehaviour {
     /// Lerps both scroll axes over the given duration. Lerp clamps t, so the last frame lands
     /// exactly on endPosition even when t passes 1.
     /// </summary>
-    IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+    IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
     {
         yield return new WaitForSeconds(0.5F);
         print("L");
@@ -47,8 +47,8 @@ public class FootballScene : MonoBehaviour {
         while (t < 1)
         {
             t += Time.deltaTime / duration;
-            srollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
-            srollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.horizontalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
+            scrollRect.verticalNormalizedPosition = Mathf.Lerp(startPosition, endPosition, t);
             yield return null;
         }
     }
@@ -98,14 +98,14 @@ public class FootballScene : MonoBehaviour {
             GoalItems[a].SetActive(true);
         }
 
-        GameObject Myobj = Instantiate(Fotbalslime);
+        GameObject ball = Instantiate(Fotbalslime);
 
         // The same scale and sprites are used in NewFootBall, so replacement balls match the first
         // one.
-        Myobj.transform.localScale = new Vector2(1.911816f, 1.911816f);
-        Myobj.transform.parent = GameObject.Find("Footballcontain").transform;
-        Myobj.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
-        Myobj.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().ColorSlime[0];
+        ball.transform.localScale = new Vector2(1.911816f, 1.911816f);
+        ball.transform.parent = GameObject.Find("Footballcontain").transform;
+        ball.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
+        ball.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().ColorSlime[0];
         Tkcams[0].SetActive(false);
         Tkcams[1].SetActive(true);
         // Seven 0.2s waits add up to 1.4s before the goal text shows and kicking is armed.
@@ -120,18 +120,18 @@ public class FootballScene : MonoBehaviour {
 
     public void NewFootBall()
     {
-        GameObject Myobj = Instantiate(Fotbalslime);
+        GameObject ball = Instantiate(Fotbalslime);
 
-        Myobj.transform.parent = GameObject.Find("Footballcontain").transform;
+        ball.transform.parent = GameObject.Find("Footballcontain").transform;
 
         if (GameObject.Find("Footballcontain").transform.childCount > 1)
         {
             Destroy(GameObject.Find("Footballcontain").transform.GetChild(0).gameObject);
         }
 
-        Myobj.transform.localScale = new Vector2(1.911816f, 1.911816f);
-        Myobj.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
-        Myobj.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().ColorSlime[0];
+        ball.transform.localScale = new Vector2(1.911816f, 1.911816f);
+        ball.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().Balls[GameManager.Instance.Ballint];
+        ball.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = FindObjectOfType<FootballScene>().ColorSlime[0];
     }
     /// <summary>
     /// Saved in PlayerPrefs. It reads 1 when never set, so the first display is "Goal= 1".

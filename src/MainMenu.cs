@@ -8,7 +8,7 @@ public class MainMenu : MonoBehaviour {
 	public GameObject ExitPopupp;
 	public GameObject b_bg;
   
-	bool ch = true; 
+	bool isFading = true; 
    
 	void Start () {
 
@@ -112,7 +112,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		// Fades the cover by 0.01 alpha per frame: starting from 1, it is gone after about 100
 		// frames, roughly 1.7 s at 60 fps. After that it is switched off once.
-		if (ch) {
+		if (isFading) {
 
 
 			b_bg.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, b_bg.GetComponent<SpriteRenderer> ().color.a - 0.01f);
@@ -120,7 +120,7 @@ public class MainMenu : MonoBehaviour {
 			if (b_bg.GetComponent<SpriteRenderer> ().color.a <= 0) {
 
 				b_bg.GetComponent<SpriteRenderer> ().enabled = false;
-				ch = false;
+				isFading = false;
 			}
 
 		}

@@ -7,7 +7,7 @@ public class MixingScript : MonoBehaviour
 {
 
     public GameObject b_bg;
-    bool ch = true;
+    bool isFading = true;
 
     public static MixingScript Instance;
 
@@ -36,17 +36,17 @@ public class MixingScript : MonoBehaviour
 
             GameObject.Find("bg").GetComponent<SpriteRenderer>().sprite = BgArray[GameManager.Instance.Background];
 
-            GameObject.Find("frypan").transform.DOJump(new Vector2(-2.07f, 0), 2, 1, 1f, false).SetEase(Ease.Linear).OnStart(donesound);
+            GameObject.Find("frypan").transform.DOJump(new Vector2(-2.07f, 0), 2, 1, 1f, false).SetEase(Ease.Linear).OnStart(PlayWhoosh);
 
-            GameObject.Find("salt").transform.DOJump(new Vector2(0.95f, 1.15f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(0.5f).OnStart(donesound);
+            GameObject.Find("salt").transform.DOJump(new Vector2(0.95f, 1.15f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(0.5f).OnStart(PlayWhoosh);
 
-            GameObject.Find("water").transform.DOJump(new Vector2(1.03f, -1.5f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1f).OnStart(donesound);
+            GameObject.Find("water").transform.DOJump(new Vector2(1.03f, -1.5f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1f).OnStart(PlayWhoosh);
 
-            GameObject.Find("BakingSoda").transform.DOJump(new Vector2(2.55f, 1.35f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1.5f).OnStart(donesound);
+            GameObject.Find("BakingSoda").transform.DOJump(new Vector2(2.55f, 1.35f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1.5f).OnStart(PlayWhoosh);
 
-            GameObject.Find("Shaving").transform.DOJump(new Vector2(3.33f, -1.41f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2f).OnStart(donesound);
+            GameObject.Find("Shaving").transform.DOJump(new Vector2(3.33f, -1.41f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2f).OnStart(PlayWhoosh);
 
-            GameObject.Find("paste").transform.DOJump(new Vector2(4.21f, 1.02f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2.5f).OnStart(donesound);
+            GameObject.Find("paste").transform.DOJump(new Vector2(4.21f, 1.02f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2.5f).OnStart(PlayWhoosh);
 
         }
 
@@ -59,16 +59,16 @@ public class MixingScript : MonoBehaviour
 
     }
 
-    void donesound()
+    void PlayWhoosh()
     {
         if (GameObject.Find("Woosh").GetComponent<AudioSource>().isPlaying == false)
         {
             GameObject.Find("Woosh").GetComponent<AudioSource>().Play();
         }
-        StartCoroutine(SOUNDSTOP());
+        StartCoroutine(StopWhoosh());
     }
 
-    IEnumerator SOUNDSTOP()
+    IEnumerator StopWhoosh()
     {
         yield return new WaitForSeconds(0.5f);
         GameObject.Find("Woosh").GetComponent<AudioSource>().Stop();
@@ -77,13 +77,13 @@ public class MixingScript : MonoBehaviour
     public void Namak()
     {
 
-        StartCoroutine(Saltie());
+        StartCoroutine(ShakeSalt());
 
 
 
     }
 
-    IEnumerator Saltie()
+    IEnumerator ShakeSalt()
     {
         GameObject.Find("SaltS").GetComponent<AudioSource>().Play();
         for (int i = 0; i < 4; i++)
@@ -174,17 +174,17 @@ public class MixingScript : MonoBehaviour
 
         GameObject.Find("TissueIn").GetComponent<SpriteRenderer>().enabled = true;
 
-        GameObject.Find("frypan").transform.DOJump(new Vector2(-2.07f, 0), 2, 1, 1f, false).SetEase(Ease.Linear).OnStart(donesound);
+        GameObject.Find("frypan").transform.DOJump(new Vector2(-2.07f, 0), 2, 1, 1f, false).SetEase(Ease.Linear).OnStart(PlayWhoosh);
 
-        GameObject.Find("salt").transform.DOJump(new Vector2(0.95f, 1.15f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(0.5f).OnStart(donesound);
+        GameObject.Find("salt").transform.DOJump(new Vector2(0.95f, 1.15f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(0.5f).OnStart(PlayWhoosh);
 
-        GameObject.Find("water").transform.DOJump(new Vector2(1.03f, -1.5f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1f).OnStart(donesound);
+        GameObject.Find("water").transform.DOJump(new Vector2(1.03f, -1.5f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1f).OnStart(PlayWhoosh);
 
-        GameObject.Find("BakingSoda").transform.DOJump(new Vector2(2.55f, 1.35f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1.5f).OnStart(donesound);
+        GameObject.Find("BakingSoda").transform.DOJump(new Vector2(2.55f, 1.35f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(1.5f).OnStart(PlayWhoosh);
 
-        GameObject.Find("Shaving").transform.DOJump(new Vector2(3.33f, -1.41f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2f).OnStart(donesound);
+        GameObject.Find("Shaving").transform.DOJump(new Vector2(3.33f, -1.41f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2f).OnStart(PlayWhoosh);
 
-        GameObject.Find("paste").transform.DOJump(new Vector2(4.21f, 1.02f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2.5f).OnStart(donesound);
+        GameObject.Find("paste").transform.DOJump(new Vector2(4.21f, 1.02f), 2, 1, 1f, false).SetEase(Ease.Linear).SetDelay(2.5f).OnStart(PlayWhoosh);
     }
     void Update()
     {
@@ -195,12 +195,12 @@ public class MixingScript : MonoBehaviour
 
         }
 
-        if (ch == true)
+        if (isFading == true)
         {
             b_bg.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, b_bg.GetComponent<SpriteRenderer>().color.a - 0.01f);
             if (b_bg.GetComponent<SpriteRenderer>().color.a <= 0f)
             {
-                ch = false;
+                isFading = false;
             }
         }
 

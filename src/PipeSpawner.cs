@@ -25,11 +25,11 @@ public class PipeSpawner : MonoBehaviour
     {
         // The integer Random.Range excludes its maximum, so the index is always valid. heights
         // must not be empty.
-        int random = Random.Range(0, heights.Length);
+        int heightIndex = Random.Range(0, heights.Length);
 
-        Vector2 spawnposition = new Vector2(transform.position.x, heights[random]);
+        Vector2 spawnPosition = new Vector2(transform.position.x, heights[heightIndex]);
         // Only the first three prefabs are ever picked, so pipe needs at least three entries.
-        Instantiate(pipe[Random.Range(0,3)],spawnposition,transform.rotation);
+        Instantiate(pipe[Random.Range(0,3)],spawnPosition,transform.rotation);
 
     }
     public void GameOver()

@@ -29,8 +29,8 @@ public class RaycastCheckCC : MonoBehaviour
                 offset = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
                 // Clones "DPM" on every frame the button is held over any collider within 100
                 // units.
-                GameObject Prefab1 = Instantiate(GameObject.Find("DPM"), new Vector3(offset.x,offset.y,0), Quaternion.identity);
-                Prefab1.transform.parent = RayCastObject.transform;
+                GameObject dpm = Instantiate(GameObject.Find("DPM"), new Vector3(offset.x,offset.y,0), Quaternion.identity);
+                dpm.transform.parent = RayCastObject.transform;
             }
         }
     }

@@ -13,7 +13,7 @@ public class selectionscript : MonoBehaviour
 	public GameObject[] CoinsText;
 	 
      int CoinNumber;
-	private bool ch = false;
+	private bool isFading = false;
 	public Text CText;
 	public GameObject PopUp;
 	public GameObject[] AllBtnss;
@@ -66,7 +66,7 @@ public class selectionscript : MonoBehaviour
 
 	#region "Spin & Win"
   
-	IEnumerator AutoScroll(ScrollRect srollRect, float startPosition, float endPosition, float duration)
+	IEnumerator AutoScroll(ScrollRect scrollRect, float startPosition, float endPosition, float duration)
 	{
 		
 		yield return new WaitForSeconds(0.5f);
@@ -74,8 +74,8 @@ public class selectionscript : MonoBehaviour
 		while (t< 1.0f)
 		{
 			t += Time.deltaTime/duration;
-			srollRect.horizontalNormalizedPosition = Mathf.Lerp (endPosition, startPosition, t);
-			srollRect.verticalNormalizedPosition = Mathf.Lerp (endPosition, endPosition, t);
+			scrollRect.horizontalNormalizedPosition = Mathf.Lerp (endPosition, startPosition, t);
+			scrollRect.verticalNormalizedPosition = Mathf.Lerp (endPosition, endPosition, t);
 			yield return null;
 		}
 	}
@@ -244,7 +244,7 @@ public class selectionscript : MonoBehaviour
 			SelectionItems [0].SetActive (true);
 			b_bg.GetComponent<SpriteRenderer>().enabled = true;
 			Luck.enabled = true;
-			ch = true;
+			isFading = true;
 
 		}
 		if (Select == 2)
@@ -284,13 +284,13 @@ public class selectionscript : MonoBehaviour
 		{
 			Application.LoadLevel (0);
 		}  
-		if (ch)
+		if (isFading)
 		{
 			b_bg.GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, b_bg.GetComponent<SpriteRenderer> ().color.a - 0.01f);
 			Luck.color = new Color (Luck.color.r, Luck.color.g, Luck.color.b, Luck.color.a - 0.01f);
 			if (b_bg.GetComponent<SpriteRenderer> ().color.a <= 0)
 			{
-				ch = false;
+				isFading = false;
 			}
 		}
 	}
