@@ -196,11 +196,10 @@ public class EntranceManager : MonoBehaviour {
 
 	}
 
-	public void NextClick(int a)
+	public void NextClick(int buildIndex)
 	{
 
-		// a is a build index.
-		SceneManager.LoadScene (a);
+		SceneManager.LoadScene (buildIndex);
 
 	}
 

@@ -42,7 +42,7 @@ public class LuggageEntryManager : MonoBehaviour {
     void Update () {
 		
 	}
-    public void CalculatorBts(int a)
+    public void CalculatorBts(int button)
     {
         if(TotalClickChk)
         {
@@ -55,12 +55,12 @@ public class LuggageEntryManager : MonoBehaviour {
         StLength = CalculatorTxt.text.Length;
         if (StLength <12)
         {
-            if (a != 11)
+            if (button != 11)
             {
-                CalculatorTxt.text = CalculatorTxt.text + (a - 1);
+                CalculatorTxt.text = CalculatorTxt.text + (button - 1);
             }
 
-            else if (a == 11 && StLength != 0 && PlusCounter < 2)
+            else if (button == 11 && StLength != 0 && PlusCounter < 2)
             {
                 if(TempString[StLength-1] != '+')
                 {
@@ -109,8 +109,8 @@ public class LuggageEntryManager : MonoBehaviour {
         Indicator.SetActive(true);
         NextBt.SetActive(true);
     }
-    public void NextClick(int a)
+    public void NextClick(int buildIndex)
     {
-        SceneManager.LoadScene(a);
+        SceneManager.LoadScene(buildIndex);
     }
 }

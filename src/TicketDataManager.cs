@@ -207,8 +207,8 @@ public class TicketDataManager : MonoBehaviour {
         NextBt.SetActive(true);
 
     }
-    public void NextClick(int a)
+    public void NextClick(int buildIndex)
     {
-        SceneManager.LoadScene(a);
+        SceneManager.LoadScene(buildIndex);
     }
 }

@@ -64,9 +64,9 @@ using UnityEngine.SceneManagement;
 
     }
 
-    public void CountrySelected(int a)
+    public void CountrySelected(int countryIndex)
     {
-        CountryIndex = a;
+        CountryIndex = countryIndex;
 
         // Child 6 stretches to y scale 2 over 2 s, then becomes draggable. The buttons are
         // disabled so only one country is taken.
@@ -95,10 +95,9 @@ using UnityEngine.SceneManagement;
         Indicator.SetActive(true);
         NextBt.SetActive(true);
     }
-    public void NextClick(int a)
+    public void NextClick(int buildIndex)
     {
-        // a is a build index.
-        SceneManager.LoadScene(a);
+        SceneManager.LoadScene(buildIndex);
     }
 
 

@@ -526,12 +526,12 @@ public class VisaManager : MonoBehaviour
 
 
 
-    public void NextClick(int a)
+    public void NextClick(int buildIndex)
 
     {
 
-        // a is a build index supplied by the button.
-        SceneManager.LoadScene(a);
+        // The button supplies buildIndex.
+        SceneManager.LoadScene(buildIndex);
 
     }
 
