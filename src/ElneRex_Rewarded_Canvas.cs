@@ -98,11 +98,7 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
     }
 
     void HandleRewardBasedVideoRewarded (object sender, Reward args) {
-        PlayerPrefs.SetInt (gameObject.name, 1);
-        myButton.onClick.RemoveListener (ShowAd);
-        Destroy (this);
-        Destroy (videoIcon);
-        myButton.interactable = true;
+        HandleShowResult (ShowResult.Finished);
     }
 
     void HandleRewardBasedVideoClosed (object sender, System.EventArgs args) {

@@ -74,14 +74,7 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
 
     private void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        PlayerPrefs.SetInt(this.gameObject.name, 1);
-
-        Destroy(GetComponent<ElneRex_Rewarded_tk2d>());
-        gameObjectRenderer.color = new Color(1f, 1f, 1f, 1f);
-        Destroy(videoIcon);
-        videoIcon = null;
-        GetComponent<BoxCollider>().enabled = true;
-        GetComponent<tk2dButton>().enabled = true;
+        HandleShowResult(ShowResult.Finished);
     }
 
     private void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
